@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.XPath;
 using System.IO;
-using ExceptionMessageBox;
 using System.Windows.Forms;
 using System.Text;
 using System.Configuration;
@@ -12,7 +11,6 @@ using System.Configuration;
 
 
 
-using ValidationHelper;
 using ValidationUtilityMessageBox;
 
 namespace POS4Net

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Drawing.Imaging;
 using Microsoft.PointOfService;
-using ValidationUtility.Classes;
 using System.Threading;
 using System.Runtime.InteropServices;
 using System.ComponentModel;

@@ -1845,7 +1845,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             /// Unlike PowerNotify, this getter does not check whether the device is closed before
             /// calling the driver.
             /// </summary>
-            public override PowerState PowerState
+            public override Microsoft.PointOfService.PowerState PowerState
             {
                 get
                 {
