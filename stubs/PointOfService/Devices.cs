@@ -97,7 +97,7 @@ namespace Microsoft.PointOfService
         public abstract bool CapVideoData { get; }
         public abstract int DataCount { get; }
         public abstract bool DataEventEnabled { get; set; }
-        public abstract byte[] FrameData { get; }
+        public abstract System.Collections.ObjectModel.ReadOnlyCollection<System.Drawing.Bitmap> FrameData { get; }
         public abstract FrameType FrameType { get; }
         public abstract bool IlluminateMode { get; set; }
         public abstract ImageMode ImageMode { get; set; }

@@ -47,3 +47,23 @@ namespace ValidationUtilityMessageBox
         Button3
     }
 }
+
+namespace ValidationUtilityMessageBox
+{
+    /// <summary>
+    /// Shows the utility's messages in a Windows Forms message box.
+    /// </summary>
+    public static class ValidationMessageBox
+    {
+        /// <summary>
+        /// The buttons and icon are mapped to the Windows Forms ones of the same name; Delete,
+        /// which has no such icon, shows the warning icon.
+        /// </summary>
+        public static DialogResult ShowMsg(string text, string caption, ValidationMessageBoxButtons buttons, ValidationMessageBoxIcon icon)
+        {
+            MessageBoxButtons formButtons = (MessageBoxButtons)System.Enum.Parse(typeof(MessageBoxButtons), buttons.ToString());
+            MessageBoxIcon formIcon = icon == ValidationMessageBoxIcon.Delete ? MessageBoxIcon.Warning : (MessageBoxIcon)System.Enum.Parse(typeof(MessageBoxIcon), icon.ToString());
+            return MessageBox.Show(text, caption, formButtons, formIcon);
+        }
+    }
+}

@@ -531,8 +531,8 @@ namespace ValidationUtility.Forms
                     DeviceControl = objPos.CreateInstance(SelectedDeviceInfo);
                     // objCommon and objScanner point to the same instance. Common events are wired
                     // through one and scanner-only events through the other.
-                    objCommon = (Scanner)DeviceControl;
-                    objScanner = (Scanner)DeviceControl;
+                    objCommon = (Microsoft.PointOfService.Scanner)DeviceControl;
+                    objScanner = (Microsoft.PointOfService.Scanner)DeviceControl;
                     // Handlers are added with +=, so every call adds another subscription to the
                     // new instance.
                     objCommon.StatusUpdateEvent += new StatusUpdateEventHandler(objCommon_StatusUpdateEvent);
@@ -671,7 +671,7 @@ namespace ValidationUtility.Forms
         /// <summary>
         /// This returns null until a Scanner device object has been created.
         /// </summary>
-        public Scanner GetObjScanner
+        public Microsoft.PointOfService.Scanner GetObjScanner
         {
             get
             {

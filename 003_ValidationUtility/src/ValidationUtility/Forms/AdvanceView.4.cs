@@ -363,7 +363,7 @@ namespace ValidationUtility.Forms
                 // logged afterwards.
                 ClearTextForFirstTimeLoading();
 
-                if (objCommon is Scanner)
+                if (objCommon is Microsoft.PointOfService.Scanner)
                 {
                     // The state is read through objScanner, while the text is read through
                     // objCommon. A Busy device gets the IDS_BUSY message and its CheckHealthText

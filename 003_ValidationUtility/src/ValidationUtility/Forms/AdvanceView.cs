@@ -136,6 +136,12 @@ public partial class AdvanceView : System.Windows.Forms.Form
   public  TextBox txtOutput;
   public  TextBox txtClaim;
   public  ComboBox cbDevType;
+  public static System.Resources.ResourceManager objResMan;
+  public static Microsoft.PointOfService.Scanner objScanner;
+  public static ImageScanner objImager;
+  private DeviceErrorEventArgs DeviceErrorArgs;
+  private bool IsDeviceOpened;
+  private bool IsReDataEnabled;
 
   /// <summary>
   /// This follows the standard Windows Forms dispose pattern. Extra cleanup for fields this form
