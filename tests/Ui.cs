@@ -23,12 +23,30 @@ namespace ScannerTests
                     AdvanceView form = new AdvanceView();
                     form.Show();
                     Application.DoEvents();
+                    string unexpected = null;
+                    System.Windows.Forms.Timer watchdog = new System.Windows.Forms.Timer();
+                    watchdog.Interval = 3000;
+                    watchdog.Tick += delegate
+                    {
+                        foreach (Form open in Application.OpenForms)
+                        {
+                            if (open.Modal)
+                            {
+                                unexpected = TextOf(open);
+                                open.Close();
+                                return;
+                            }
+                        }
+                    };
+                    watchdog.Start();
                     try
                     {
                         body(form);
+                        Xunit.Assert.True(unexpected == null, "Unexpected modal window: " + unexpected);
                     }
                     finally
                     {
+                        watchdog.Dispose();
                         if (!form.IsDisposed && form.objCommon != null)
                         {
                             Click(form, "btClose");
@@ -55,6 +73,12 @@ namespace ScannerTests
             return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
         }
 
+        /// <summary>The Scanner panel of the window.</summary>
+        public static object Panel(AdvanceView form)
+        {
+            return Get<object>(form, "scanner1");
+        }
+
         /// <summary>Clicks a button or menu item of the form by its field name.</summary>
         public static void Click(object owner, string field)
         {
@@ -78,6 +102,7 @@ namespace ScannerTests
         /// <summary>Opens the preselected scanner and claims it.</summary>
         public static void OpenAndClaim(AdvanceView form)
         {
+            Select(form, "cbDevName", Device.LogicalName);
             Click(form, "btOpen");
             form.txtClaim.Text = "1000";
             Click(form, "btClaim");
@@ -107,7 +132,10 @@ namespace ScannerTests
                     {
                         timer.Stop();
                         seen = answer(open) ?? "";
-                        open.Close();
+                        if (open.Visible)
+                        {
+                            open.Close();
+                        }
                         return;
                     }
                 }
@@ -122,6 +150,31 @@ namespace ScannerTests
                 timer.Dispose();
             }
             return seen;
+        }
+
+        /// <summary>Answers a file dialog with that file.</summary>
+        public static Func<Form, string> ChooseFile(string path)
+        {
+            return dialog =>
+            {
+                Control[] boxes = Array.FindAll(Controls(dialog), c => c.GetType() == typeof(ComboBox));
+                boxes[1].Text = path;
+                ((Button)Array.Find(Controls(dialog), c => c is Button && (c.Text == "Save" || c.Text == "Open"))).PerformClick();
+                return dialog.Text;
+            };
+        }
+
+        private static Control[] Controls(Form form)
+        {
+            Control[] controls = new Control[form.Controls.Count];
+            form.Controls.CopyTo(controls, 0);
+            return controls;
+        }
+
+        /// <summary>Clicks a control that has no PerformClick, such as a text box.</summary>
+        public static void ClickControl(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         /// <summary>The text of a message box, or the title of any other modal window.</summary>

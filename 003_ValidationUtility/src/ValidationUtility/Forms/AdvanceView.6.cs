@@ -347,9 +347,7 @@ namespace ValidationUtility.Forms
                     }
                     else
                     {
-                        // No success line is written for a comparison that returns normally; only
-                        // failures appear in the output.
-                        objCommon.CompareFirmwareVersion(txtMethods.Text);
+                        WriteOutput(cbMethods.Text + "  :  " + objCommon.CompareFirmwareVersion(txtMethods.Text) + Environment.NewLine);
                     }
                 }
                 catch (PosControlException exp)

@@ -76,7 +76,8 @@ namespace ValidationUtility.Forms
         /// </summary>
         public void ShowConfigurationUtility()
         {
-            string path = Path.Combine(Application.StartupPath, ConfigurationSettings.AppSettings["ConfigUtilityPath"]);
+            string folder = Path.GetDirectoryName(typeof(BasicView).Assembly.Location);
+            string path = Path.Combine(folder, ConfigurationSettings.AppSettings["ConfigUtilityPath"]);
             if (!File.Exists(path))
             {
                 throw new FileNotFoundException("Configuration utility not found: " + path);
