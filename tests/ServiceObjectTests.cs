@@ -55,5 +55,148 @@ namespace ScannerTests
                 scanner.Close();
             }
         }
+    
+        [Fact]
+        public void EmptyLineIsANoReadCountedInTheSettingsFile()
+        {
+            using (Device device = new Device())
+            {
+                Scanner scanner = OpenEnabled(device);
+                scanner.DataEventEnabled = true;
+                device.Scan("");
+                Assert.True(Device.WaitFor(() => device.Statistic("M_NOREADCOUNT") == "1"));
+                Assert.True(scanner.DataEventEnabled);
+                Assert.Equal(0, scanner.DataCount);
+                scanner.Close();
+            }
+        }
+
+        [Fact]
+        public void AutoDisableDisablesTheDeviceAfterAScan()
+        {
+            using (Device device = new Device())
+            {
+                Scanner scanner = OpenEnabled(device);
+                int events = 0;
+                scanner.DataEvent += delegate { events++; };
+                scanner.AutoDisable = true;
+                scanner.DataEventEnabled = true;
+                device.Scan("12345678");
+                Assert.True(Device.WaitFor(() => events == 1));
+                Assert.False(scanner.DeviceEnabled);
+                Assert.Equal(BarCodeSymbology.EanJan8, scanner.ScanDataType);
+                Assert.Equal(1, scanner.DataCount);
+                scanner.Close();
+            }
+        }
+
+        [Fact]
+        public void FrozenEventsHoldTheScanUntilThawed()
+        {
+            using (Device device = new Device())
+            {
+                Scanner scanner = OpenEnabled(device);
+                int events = 0;
+                scanner.DataEvent += delegate { events++; };
+                scanner.FreezeEvents = true;
+                scanner.DataEventEnabled = true;
+                device.Scan("12345678");
+                Assert.False(Device.WaitFor(() => events == 1, 300));
+                scanner.FreezeEvents = false;
+                Assert.True(Device.WaitFor(() => events == 1));
+                scanner.Close();
+            }
+        }
+
+        [Fact]
+        public void StatisticsComeFromTheSettingsFile()
+        {
+            using (Device device = new Device())
+            {
+                Scanner scanner = OpenEnabled(device);
+                scanner.UpdateStatistics(StatisticCategories.All, 7);
+                string retrieved = scanner.RetrieveStatistic("u_");
+                Assert.Contains("<Value>7</Value>", retrieved);
+                scanner.ResetStatistics(new[] { "M_NOREADCOUNT" });
+                Assert.Equal("0", device.Statistic("M_NOREADCOUNT"));
+                Assert.Equal("7", device.Statistic("U_GOODSCANCOUNT"));
+                scanner.ResetStatistics(StatisticCategories.Upos);
+                Assert.Equal("0", device.Statistic("U_GOODSCANCOUNT"));
+                scanner.Close();
+            }
+        }
+
+        [Fact]
+        public void ErrorEventResponseGoesBackToTheDevice()
+        {
+            using (Device device = new Device())
+            {
+                Scanner scanner = OpenEnabled(device);
+                DeviceErrorEventArgs raised = null;
+                scanner.ErrorEvent += (sender, e) => { raised = e; e.ErrorResponse = ErrorResponse.Retry; };
+                device.Scan("KEPT");
+                scanner.DirectIO(7, 0, null);
+                Assert.Equal(ErrorCode.Failure, raised.ErrorCode);
+                Assert.Equal(ErrorLocus.Input, raised.ErrorLocus);
+                int events = 0;
+                scanner.DataEvent += delegate { events++; };
+                scanner.DataEventEnabled = true;
+                Assert.True(Device.WaitFor(() => events == 1));
+                scanner.Close();
+            }
+        }
+
+        [Fact]
+        public void HealthCheckAndDirectIOAnswer()
+        {
+            using (Device device = new Device())
+            {
+                Scanner scanner = OpenEnabled(device);
+                Assert.Equal("Interactive HCheck: Successful", scanner.CheckHealth(HealthCheckLevel.Interactive));
+                byte[] buffer = new byte[16];
+                System.Text.Encoding.ASCII.GetBytes("PING", 0, 4, buffer, 0);
+                DirectIOData reply = scanner.DirectIO(5, buffer.Length, buffer);
+                Assert.Equal(5, reply.Data);
+                Assert.Equal(6, buffer[4]);
+                PosControlException unknown = Assert.Throws<PosControlException>(() => scanner.DirectIO(99, 0, null));
+                Assert.Equal(ErrorCode.Illegal, unknown.ErrorCode);
+                scanner.Close();
+            }
+        }
+
+        [Fact]
+        public void ChecksRefuseAClosedUnclaimedOrDisabledDeviceAndBadNames()
+        {
+            using (Device device = new Device())
+            {
+                Scanner scanner = Create(device);
+                Assert.Equal(ErrorCode.Closed, Assert.Throws<PosControlException>(() => scanner.Claim(100)).ErrorCode);
+                scanner.Open();
+                Assert.Equal(ErrorCode.NotClaimed, Assert.Throws<PosControlException>(() => scanner.DeviceEnabled = true).ErrorCode);
+                Assert.Equal(ErrorCode.NotClaimed, Assert.Throws<PosControlException>(() => scanner.RetrieveStatistics()).ErrorCode);
+                scanner.Claim(100);
+                Assert.Equal(ErrorCode.Disabled, Assert.Throws<PosControlException>(() => scanner.RetrieveStatistics()).ErrorCode);
+                Assert.Equal(ErrorCode.Disabled, Assert.Throws<PosControlException>(() => scanner.CheckHealth(HealthCheckLevel.Internal)).ErrorCode);
+                scanner.DeviceEnabled = true;
+                Assert.Equal(ErrorCode.Illegal, Assert.Throws<PosControlException>(() => scanner.RetrieveStatistic("X_")).ErrorCode);
+                PosControlException list = Assert.Throws<PosControlException>(() => scanner.ResetStatistics(new[] { "U_", "X_" }));
+                Assert.Equal(280, list.ErrorCodeExtended);
+                Assert.Equal(ErrorCode.Illegal, Assert.Throws<PosControlException>(() => scanner.UpdateStatistic("U_", "-1")).ErrorCode);
+                Assert.Equal(ErrorCode.Illegal, Assert.Throws<PosControlException>(() => scanner.PowerNotify = PowerNotification.Enabled).ErrorCode);
+                scanner.Close();
+                Assert.Equal(ErrorCode.Closed, Assert.Throws<PosControlException>(() => scanner.Close()).ErrorCode);
+            }
+        }
+
+        [Fact]
+        public void MissingDeviceFileIsNoHardware()
+        {
+            using (Device device = new Device())
+            {
+                System.IO.File.Delete(device.InputFile);
+                Scanner scanner = Create(device);
+                Assert.Equal(ErrorCode.NoHardware, Assert.Throws<PosControlException>(() => scanner.Open()).ErrorCode);
+            }
+        }
     }
 }

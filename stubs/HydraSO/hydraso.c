@@ -492,7 +492,8 @@ static void append(char **p, const char *text)
     *p += n;
 }
 
-/* names asked, comma separated in ASCII; answer in UTF-16 XML, space padded to 4096 bytes */
+/* names asked, comma separated in ASCII, "U_" and "M_" naming a whole kind; answer in UTF-16
+ * XML, space padded to 4096 bytes */
 int ScannerRetrieveStatistics(unsigned char *buffer)
 {
     char names[4096], xml[2048], entry[256], *p = xml;
@@ -501,11 +502,11 @@ int ScannerRetrieveStatistics(unsigned char *buffer)
     if (r == OK) {
         copy(names, sizeof names, (char *)buffer);
         append(&p, "<?xml version=\"1.0\"?><UPOSStat version=\"1.12.0\"><Event>");
-        if (strstr(names, "U_GOODSCANCOUNT")) {
+        if (strstr(names, "U_")) {
             snprintf(entry, sizeof entry, "<Parameter><Name>U_GOODSCANCOUNT</Name><Value>%d</Value></Parameter>", good_scans);
             append(&p, entry);
         }
-        if (strstr(names, "M_NOREADCOUNT")) {
+        if (strstr(names, "M_")) {
             snprintf(entry, sizeof entry, "<ManufacturerSpecific><Name>M_NOREADCOUNT</Name><Value>%d</Value></ManufacturerSpecific>", no_reads);
             append(&p, entry);
         }
