@@ -320,8 +320,8 @@ namespace ScannerTests
                 {
                     Ui.OpenAndClaim(form);
                     var scanner = AdvanceView.objScanner;
-                    Ui.Click(form, "MenuExit");
-                    Assert.True(form.IsDisposed);
+                    form.Close();
+                    Assert.True(Device.WaitFor(() => form.IsDisposed));
                     Assert.Equal(ControlState.Closed, scanner.State);
                 });
             }

@@ -190,13 +190,14 @@ namespace ValidationUtility.Forms
 
         /// <summary>
         /// Closing the window is Exit: the device is closed and the program ends, unless it is busy.
+        /// Exit runs once this close has been called off, as if chosen from the menu.
         /// </summary>
         private void AdvanceView_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {
                 e.Cancel = true;
-                MenuExit_Click(sender, e);
+                BeginInvoke((MethodInvoker)delegate { MenuExit_Click(sender, e); });
             }
         }
 

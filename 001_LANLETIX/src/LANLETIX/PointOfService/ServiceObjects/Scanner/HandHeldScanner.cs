@@ -13,6 +13,8 @@ using Microsoft.PointOfService.BasicServiceObjects;
 
 using POS4Net;
 
+[assembly: LANLETIX.PointOfService.ServiceObjects.Scanner.HH_ServiceObject("HID", 1, 12)]
+
 
 namespace LANLETIX.PointOfService.ServiceObjects.Scanner
 {
