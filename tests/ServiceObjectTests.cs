@@ -52,6 +52,7 @@ namespace ScannerTests
                 Assert.Equal("4006381333931", System.Text.Encoding.ASCII.GetString(scanner.ScanDataLabel));
                 Assert.False(scanner.DataEventEnabled);
                 Assert.True(Device.WaitFor(() => device.Statistic("U_GOODSCANCOUNT") == "1"));
+                Assert.Contains("POSForNET :  Data Event Fired", System.IO.File.ReadAllText(System.IO.Path.Combine(device.Folder, "so.log")));
                 scanner.Close();
             }
         }
