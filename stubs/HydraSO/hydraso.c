@@ -181,7 +181,7 @@ static void *firmware_thread(void *arg)
     int_cb s;
     sleep_ms(200);
     pthread_mutex_lock(&lock);
-    s = status_cb;
+    s = opened ? status_cb : NULL;
     pthread_mutex_unlock(&lock);
     if (s)
         s(2100);
@@ -189,7 +189,7 @@ static void *firmware_thread(void *arg)
     pthread_mutex_lock(&lock);
     copy(firmware, sizeof firmware, version);
     updating = 0;
-    s = status_cb;
+    s = opened ? status_cb : NULL;
     pthread_mutex_unlock(&lock);
     free(version);
     if (s)
@@ -263,6 +263,9 @@ int ScannerCloseService(void)
     int r = opened ? OK : E_CLOSED;
     opened = claimed = enabled = data_enabled = 0;
     generation++;
+    /* the service's callbacks go with it */
+    data_cb = status_cb = stats_cb = NULL;
+    err_cb = NULL;
     pthread_mutex_unlock(&lock);
     return r;
 }
