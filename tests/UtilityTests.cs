@@ -99,7 +99,7 @@ namespace ScannerTests
                     Assert.Equal(PowerNotification.Enabled, scanner.PowerNotify);
                     Ui.Select(form, "cbCheckHealth", "External");
                     Ui.Click(form, "btCheckHealth");
-                    Assert.Contains("External HCheck: Successful", form.txtOutput.Text.Substring(0, 80));
+                    Assert.Contains("CheckHealth : External HCheck: Successful", form.txtOutput.Text);
                 });
             }
         }
