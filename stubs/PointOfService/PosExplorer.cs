@@ -113,11 +113,19 @@ namespace Microsoft.PointOfService
             return instance;
         }
 
+        /// <summary>
+        /// The class among the assemblies already loaded, or else among those of the program's
+        /// folder, loaded only then.
+        /// </summary>
         private static Type FindServiceObject(DeviceInfo device)
         {
-            List<Assembly> assemblies = new List<Assembly>(AppDomain.CurrentDomain.GetAssemblies());
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            foreach (string file in Directory.GetFiles(folder, "*.dll"))
+            Type type = FindIn(AppDomain.CurrentDomain.GetAssemblies(), device);
+            if (type != null)
+            {
+                return type;
+            }
+            List<Assembly> assemblies = new List<Assembly>();
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
             {
                 try
                 {
@@ -128,6 +136,11 @@ namespace Microsoft.PointOfService
                     // not a managed assembly
                 }
             }
+            return FindIn(assemblies, device);
+        }
+
+        private static Type FindIn(IEnumerable<Assembly> assemblies, DeviceInfo device)
+        {
             foreach (Assembly assembly in assemblies)
             {
                 Type[] types;
