@@ -28,14 +28,11 @@ namespace ScannerTests
                     watchdog.Interval = 3000;
                     watchdog.Tick += delegate
                     {
-                        foreach (Form open in Application.OpenForms)
+                        Form open = FindModal();
+                        if (open != null)
                         {
-                            if (open.Modal)
-                            {
-                                unexpected = TextOf(open);
-                                open.Close();
-                                return;
-                            }
+                            unexpected = TextOf(open);
+                            open.Close();
                         }
                     };
                     watchdog.Start();
@@ -126,17 +123,14 @@ namespace ScannerTests
             timer.Interval = 100;
             timer.Tick += delegate
             {
-                foreach (Form open in Application.OpenForms)
+                Form open = FindModal();
+                if (open != null && seen == null)
                 {
-                    if (open.Modal && seen == null)
+                    timer.Stop();
+                    seen = answer(open) ?? "";
+                    if (open.Visible)
                     {
-                        timer.Stop();
-                        seen = answer(open) ?? "";
-                        if (open.Visible)
-                        {
-                            open.Close();
-                        }
-                        return;
+                        open.Close();
                     }
                 }
             };
@@ -150,6 +144,19 @@ namespace ScannerTests
                 timer.Dispose();
             }
             return seen;
+        }
+
+        /// <summary>The modal window open now, or null.</summary>
+        private static Form FindModal()
+        {
+            foreach (Form open in Application.OpenForms)
+            {
+                if (open.Modal)
+                {
+                    return open;
+                }
+            }
+            return null;
         }
 
         /// <summary>Answers a file dialog with that file.</summary>
