@@ -283,8 +283,9 @@ namespace ValidationUtility.Forms
                 byte[] buffer = new byte[IMAGE_BUFFER_SIZE];
                 DirectIOData result = objCommon.DirectIO(Common.getDirectIOCommandCode(command), buffer.Length, buffer);
                 using (MemoryStream stream = new MemoryStream((byte[])result.Object, 0, result.Data))
+                using (Image image = Image.FromStream(stream))
                 {
-                    PbImagePriview.Image = new Bitmap(Image.FromStream(stream));
+                    PbImagePriview.Image = new Bitmap(image);
                 }
                 txtOutput.Size = new Size(456, 152);
                 PbImagePriview.Visible = true;
