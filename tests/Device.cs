@@ -54,11 +54,21 @@ namespace ScannerTests
             File.AppendAllText(InputFile, line + "\n");
         }
 
-        /// <summary>A statistic as the settings file keeps it.</summary>
+        /// <summary>
+        /// A statistic as the settings file keeps it; null while the service object is rewriting
+        /// the file from the device's thread.
+        /// </summary>
         public string Statistic(string name)
         {
             XmlDocument settings = new XmlDocument();
-            settings.Load(SettingsFile);
+            try
+            {
+                settings.Load(SettingsFile);
+            }
+            catch (XmlException)
+            {
+                return null;
+            }
             return settings.SelectSingleNode("//ServiceObject[@Name='" + LogicalName + "']/" + name).InnerText;
         }
 
