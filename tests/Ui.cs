@@ -28,7 +28,7 @@ namespace ScannerTests
                     watchdog.Interval = 3000;
                     watchdog.Tick += delegate
                     {
-                        Form open = FindModal();
+                        Form open = answering ? null : FindModal();
                         if (open != null)
                         {
                             unexpected = TextOf(open);
@@ -135,16 +135,21 @@ namespace ScannerTests
                 }
             };
             timer.Start();
+            answering = true;
             try
             {
                 action();
             }
             finally
             {
+                answering = false;
                 timer.Dispose();
             }
             return seen;
         }
+
+        /// <summary>While AnswerModal waits for its window, the watchdog leaves modal windows alone.</summary>
+        private static bool answering;
 
         /// <summary>The modal window open now, or null.</summary>
         private static Form FindModal()
