@@ -13,6 +13,8 @@ k.SetValue(\"HoneywellConfig\", \"$ROOT/001_LANLETIX/Config.xml\"); k.Close();
 k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@\"SOFTWARE\\POSfor.NET\");
 k.SetValue(\"Configuration\", \"$ROOT/stubs/PointOfService/Configuration.xml\"); k.Close();"
 cd 003_ValidationUtility/bin/Debug/net48
+# Help > Validation Utility Help opens the help file in the viewer mono's Help.ShowHelp starts
+export MONO_HELP_VIEWER="${MONO_HELP_VIEWER:-xchm}"
 if [ -z "$DISPLAY" ]; then
     exec xvfb-run -a mono ValidationUtility.exe "$@"
 else

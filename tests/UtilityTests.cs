@@ -474,8 +474,16 @@ namespace ScannerTests
         }
 
         [Fact]
-        public void AboutShowsNameAndVersionAndHelpReportsTheMissingFile()
+        public void AboutShowsNameAndVersionAndHelpOpensTheShippedFile()
         {
+            string shipped = Path.Combine(Path.GetDirectoryName(typeof(AdvanceView).Assembly.Location), "POS4NET Validation Utility.chm");
+            Assert.True(File.Exists(shipped));
+            // mono's Help.ShowHelp starts the program MONO_HELP_VIEWER names; this one records what it was given
+            string viewer = Path.Combine(Path.GetTempPath(), "help-viewer.sh"), given = viewer + ".args";
+            File.Delete(given);
+            File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" > \"" + given + "\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+            System.Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
             using (new Device())
             {
                 Ui.Run(form =>
@@ -483,10 +491,13 @@ namespace ScannerTests
                     string about = Ui.AnswerModal(() => Ui.Click(form, "MenuAbout"), modal => modal.Controls["lblAbout"].Text);
                     Assert.Contains("POS4NET Validation Utility", about);
                     Assert.Contains("Version 1.12.0", about);
-                    string help = Ui.AnswerModal(() => Ui.Click(form, "MenuValidationHelp"), Ui.TextOf);
-                    Assert.StartsWith("POS4NET Validation Utility help file does not exists.", help);
+                    // the tests run in the test host's folder, not the utility's: Help looks beside the utility
+                    Ui.Get<HelpProvider>(form, "ValidationAdvanceHelp").HelpNamespace = shipped;
+                    Ui.Click(form, "MenuValidationHelp");
                 });
             }
+            Assert.True(Device.WaitFor(() => File.Exists(given) && File.ReadAllText(given).Length > 0));
+            Assert.Equal(shipped, File.ReadAllText(given).Trim());
         }
 
         [Fact]
