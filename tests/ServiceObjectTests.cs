@@ -33,6 +33,33 @@ namespace ScannerTests
                 Assert.IsType<HandHeldScanner>(created);
                 Assert.Equal(device.InputFile, ((PosCommon)created).DevicePath);
                 Assert.Null(explorer.GetDevice(DeviceType.Scanner, "NoSuchScanner"));
+                ((PosCommon)created).Open();
+                created.Dispose();
+                Assert.Equal(ControlState.Closed, ((PosCommon)created).State);
+            }
+        }
+
+        private static object Settings(string method, params object[] arguments)
+        {
+            System.Type common = typeof(HandHeldScanner).Assembly.GetType("POS4Net.Common");
+            return common.GetMethod(method).Invoke(System.Activator.CreateInstance(common), arguments);
+        }
+
+        [Fact]
+        public void SettingsOfANewDeviceAreCreatedAsTheyAreReadBack()
+        {
+            using (Device device = new Device())
+            {
+                string created = (string)Settings("GetDeviceSettingFromXML", "NewScanner", "Scanner");
+                Assert.Equal(created, Settings("GetDeviceSettingFromXML", "NewScanner", "Scanner"));
+                Assert.Equal("10000,300000,True,0,0", created);
+                Settings("creatingDeviceNode", "NewImager", "ImageScanner");
+                System.Xml.XmlDocument settings = new System.Xml.XmlDocument();
+                settings.Load(device.SettingsFile);
+                Assert.Equal(Settings("InitializeSo", "ImageScanner"), settings.SelectSingleNode("//ServiceObject[@Name='NewImager']/@SoName").Value);
+                Settings("createDeviceTags", "NewImager", "ImageScanner", "Timeout", "10000");
+                settings.Load(device.SettingsFile);
+                Assert.Equal("10000", settings.SelectSingleNode("//ServiceObject[@Name='NewImager']/Timeout").InnerText);
             }
         }
 

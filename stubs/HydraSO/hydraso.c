@@ -495,8 +495,7 @@ static void append(char **p, const char *text)
     *p += n;
 }
 
-/* names asked, comma separated in ASCII, "U_" and "M_" naming a whole kind; answer in UTF-16
- * XML, space padded to 4096 bytes */
+/* names asked, comma separated in ASCII; answer in UTF-16 XML, zero filled to 4096 bytes */
 int ScannerRetrieveStatistics(unsigned char *buffer)
 {
     char names[4096], xml[2048], entry[256], *p = xml;
@@ -505,17 +504,17 @@ int ScannerRetrieveStatistics(unsigned char *buffer)
     if (r == OK) {
         copy(names, sizeof names, (char *)buffer);
         append(&p, "<?xml version=\"1.0\"?><UPOSStat version=\"1.12.0\"><Event>");
-        if (strstr(names, "U_")) {
+        if (strstr(names, "U_GOODSCANCOUNT")) {
             snprintf(entry, sizeof entry, "<Parameter><Name>U_GOODSCANCOUNT</Name><Value>%d</Value></Parameter>", good_scans);
             append(&p, entry);
         }
-        if (strstr(names, "M_")) {
+        if (strstr(names, "M_NOREADCOUNT")) {
             snprintf(entry, sizeof entry, "<ManufacturerSpecific><Name>M_NOREADCOUNT</Name><Value>%d</Value></ManufacturerSpecific>", no_reads);
             append(&p, entry);
         }
         append(&p, "</Event></UPOSStat>");
         for (size_t i = 0; i < 2048; i++) {
-            buffer[2 * i] = i < (size_t)(p - xml) ? (unsigned char)xml[i] : ' ';
+            buffer[2 * i] = i < (size_t)(p - xml) ? (unsigned char)xml[i] : 0;
             buffer[2 * i + 1] = 0;
         }
     }

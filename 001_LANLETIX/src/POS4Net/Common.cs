@@ -357,7 +357,7 @@ namespace POS4Net
                         }
                         else
                         {
-                            strret = strret + "," + "30000";
+                            strret = strret + "," + IDS_TAG_INFINITETIMEOUT_DEFAULT_VALUE;
                             StrInfiniteTimeOut = IDS_TAG_INFINITETIMEOUT_DEFAULT_VALUE;
                             createDeviceTags(devicenames, devicetypes, IDS_TAG_INFINITETIMEOUT, IDS_TAG_INFINITETIMEOUT_DEFAULT_VALUE);
                         }
@@ -462,7 +462,7 @@ namespace POS4Net
                 }
                 if (strret == "")
                 {
-                    strret = "10000" + "," + "30000" + "," + "True" + "," + "0" + "," + Common.IDS_TAG_DEFAULT_CLAIM_TIMEOUT_VALUE.ToString() + ",0";
+                    strret = "10000" + "," + IDS_TAG_INFINITETIMEOUT_DEFAULT_VALUE + "," + "True" + "," + "0" + ",0";
                     createDebugNode();
                     creatingDeviceNode(devicenames, devicetypes);
                     createDeviceTags(devicenames, devicetypes, IDS_TAG_TIMEOUT, IDS_TAG_TIMEOUT_DEFAULT_VALUE);
@@ -684,9 +684,9 @@ namespace POS4Net
                 }
                 return regKeyValue;
             }
-            catch (Exception)
+            catch (Exception exc)
             {
-                return null;
+                throw new Exception(exc.Message);
             }
         }
         /// <summary>
@@ -1361,7 +1361,7 @@ namespace POS4Net
                 devicetype.Value = "yes";
                 rootnode.Attributes.Append(devicetype);
                 devicetype = doc.CreateAttribute(IDS_ATTRIBUTE_SONAME);
-                devicetype.Value = SONAME;
+                devicetype.Value = InitializeSo(devicetypes);
                 rootnode.Attributes.Append(devicetype);
                 XmlElement port = doc.CreateElement("HardwareId");
                 devicetype = doc.CreateAttribute("From");

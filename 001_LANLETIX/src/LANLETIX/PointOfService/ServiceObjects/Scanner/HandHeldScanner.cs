@@ -192,11 +192,18 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             {
                 try
                 {
-                    
+                    if (!isClosed())
+                    {
+                        Close();
+                    }
                 }
                 catch (Exception exception)
                 {
                     throw exception;
+                }
+                finally
+                {
+                    base.Dispose(disposing);
                 }
             }
         #endregion Constructor & Destructor
@@ -696,7 +703,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                                 {
                                     if(ValidateRetriveStaticsString(statistic.ToUpper()))
                                     {
-                                        string getSDKStatisticsValue = GetStaticsValue(statistic.ToUpper());
+                                        string getSDKStatisticsValue = GetStaticsValue(GetStatisticsNameFromShortForm(statistic));
                                         // The configuration value is looked up by full name, so
                                         // "u_" and "U_GOODSCANCOUNT" read the same stored entry.
                                         string sGetXMLStatisticsValue = Common.getDeviceStaticsFromXML(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(statistic));
@@ -888,8 +895,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             /// <summary>
             /// Asks the driver for statistic values. The requested names are written into a
             /// 4096-byte buffer as ASCII bytes, but the reply in the same buffer is decoded as
-            /// UTF-16. The whole buffer is decoded, so unused trailing zero bytes become '\0'
-            /// characters in the string.
+            /// UTF-16, up to the zero characters that fill the rest of the buffer.
             /// </summary>
             internal string GetStaticsValue(string statics)
             {
@@ -905,7 +911,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 if (iResult == 0)
                 {
                     StringBuilder strb = new StringBuilder();
-                    strb.Append(ByteArraytoUnicodeStr(lpBuffer));
+                    strb.Append(ByteArraytoUnicodeStr(lpBuffer).TrimEnd('\0'));
                     // " & " is escaped to " &amp; " so the driver text can be embedded in the
                     // statistics XML. The Retrieve methods turn it back after formatting, so
                     // callers see a plain " & ".
@@ -1830,14 +1836,15 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                         }
                         return ControlState.Closed;
                     }
+                    // logged straight to the driver: logDebugData reads State again
                     catch (PosControlException Posexception)
                     {
-                        logDebugData("POSForNET :  PosControlException  " + Posexception.ErrorCode);
+                        ScannerLogMessage(new StringBuilder().Append("POSForNET :  PosControlException  " + Posexception.ErrorCode));
                         throw Posexception;
                     }
                     catch (System.Exception se)
                     {
-                        logDebugData("POSForNET :  " + se.Message);
+                        ScannerLogMessage(new StringBuilder().Append("POSForNET :  " + se.Message));
                         throw se;
                     }
                 }
@@ -2338,9 +2345,9 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     ScannerInitClosedVars();
                     try
                     {
-                        // Claim(-1) passes -1 straight to the driver. Only 0 is replaced with the
-                        // configured default timeout.
-                        Claim(-1);
+                        // Claim(0) waits the configured default timeout, so a device held by
+                        // another application does not block this callback thread for good.
+                        Claim(0);
                     }
                     catch (PosControlException Posexception)
                     {
