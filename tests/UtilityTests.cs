@@ -225,8 +225,11 @@ namespace ScannerTests
                     device.Scan("QUEUED");
                     Ui.Click(form, "byClearInput");
                     Assert.Contains("ClearInput : Successful", form.txtOutput.Text);
+                    Ui.Set(form, "DataEventEnabled", "True");
                     Ui.Click(form, "btClearInputProp");
                     Assert.Contains("ClearInputProperties : Successful", form.txtOutput.Text);
+                    Assert.False(AdvanceView.objScanner.DataEventEnabled);
+                    Assert.Equal("False", Ui.Get<ComboBox>(form, "cbDataEventEnabled").Text);
                     Assert.Empty(AdvanceView.objScanner.ScanData);
                     Ui.Set(form, "DataEventEnabled", "True");
                     Assert.False(Device.WaitFor(() => form.txtOutput.Text.Contains("QUEUED"), 500));
@@ -406,6 +409,8 @@ namespace ScannerTests
             {
                 Ui.Run(form =>
                 {
+                    Ui.Click(form, "MenuImageCommand");
+                    Assert.StartsWith("Select a device type", form.txtOutput.Text.Trim());
                     Ui.Click(form, "GetBMPImageMenuItem");
                     Assert.StartsWith("DIO_GET_BMP_IMAGE : Device not opened or claimed.", form.txtOutput.Text);
                 });

@@ -185,24 +185,24 @@ namespace POS4Net
 					string strSeperator= "----------------------------------------------";
 					// Every call appends to the same file, because LOG_FILE_NAME is stamped once
 					// when the class is first used.
-					StreamWriter fileStream = System.IO.File.AppendText(strLogFilePath);
-					//Seprator for previous entry and this entry
-					fileStream.WriteLine(strSeperator);
-					int number = 0;
-					// The text is split on "@@": the first part is the message and each later part
-					// is one hierarchy level. For example, "Err@@ A @@ B" gives Message "Err",
-					// Level 1 " A " and Level 2 " B ".
-					foreach(string strMatch in System.Text.RegularExpressions.Regex.Split(ExceptionValue,"@@"))
+					using(StreamWriter fileStream = System.IO.File.AppendText(strLogFilePath))
 					{
-						if(number == 0)
-							fileStream.WriteLine("Messsage : " + strMatch);
-						else 
-							fileStream.WriteLine("Hierarchy[Level " + number + "]:" +  strMatch);
-						number++;
+						//Seprator for previous entry and this entry
+						fileStream.WriteLine(strSeperator);
+						int number = 0;
+						// The text is split on "@@": the first part is the message and each later part
+						// is one hierarchy level. For example, "Err@@ A @@ B" gives Message "Err",
+						// Level 1 " A " and Level 2 " B ".
+						foreach(string strMatch in System.Text.RegularExpressions.Regex.Split(ExceptionValue,"@@"))
+						{
+							if(number == 0)
+								fileStream.WriteLine("Messsage : " + strMatch);
+							else 
+								fileStream.WriteLine("Hierarchy[Level " + number + "]:" +  strMatch);
+							number++;
+						}
+						fileStream.WriteLine("Date&Time :" + DateTime.Now.ToString());
 					}
-					fileStream.WriteLine("Date&Time :" + DateTime.Now.ToString());
-
-					fileStream.Close();
 					bLogCreation = true;
 				}
 				return bLogCreation;

@@ -299,21 +299,24 @@ namespace ValidationUtility.Forms
                     }
                     ClearTextForFirstTimeLoading();
                     txtOutput.Text = "Claim : " + POS4Net.Common.MSG_SUCESS + Environment.NewLine + Environment.NewLine + txtOutput.Text;
-                    // After a successful claim, the log reminds the technician which of
-                    // DeviceEnabled and DataEventEnabled still have to be set before data arrives.
-                    // Both appear in one message when both are false.
-                    if (objScanner.DeviceEnabled==false && objScanner.DataEventEnabled == false)
+                    // After a successful claim of a scanner, the log reminds the technician which
+                    // of DeviceEnabled and DataEventEnabled still have to be set before data
+                    // arrives. Both appear in one message when both are false.
+                    if (objCommon is Microsoft.PointOfService.Scanner)
                     {
-                        txtOutput.Text = POS4Net.Common.MSG_SET_DEVENABLE_AND_DATAEVENT_TRUE + Environment.NewLine + txtOutput.Text;
+                        if (objScanner.DeviceEnabled==false && objScanner.DataEventEnabled == false)
+                        {
+                            txtOutput.Text = POS4Net.Common.MSG_SET_DEVENABLE_AND_DATAEVENT_TRUE + Environment.NewLine + txtOutput.Text;
 
-                    }
-                    else if (objScanner.DeviceEnabled == false)
-                    {
-                        txtOutput.Text = POS4Net.Common.MSG_SET_DEVENABLE_TRUE + Environment.NewLine + txtOutput.Text;
-                    }
-                    else if (objScanner.DataEventEnabled == false)
-                    {
-                        txtOutput.Text = POS4Net.Common.MSG_SET_DATAEVENT_ENABLE_TRUE + Environment.NewLine + txtOutput.Text;
+                        }
+                        else if (objScanner.DeviceEnabled == false)
+                        {
+                            txtOutput.Text = POS4Net.Common.MSG_SET_DEVENABLE_TRUE + Environment.NewLine + txtOutput.Text;
+                        }
+                        else if (objScanner.DataEventEnabled == false)
+                        {
+                            txtOutput.Text = POS4Net.Common.MSG_SET_DATAEVENT_ENABLE_TRUE + Environment.NewLine + txtOutput.Text;
+                        }
                     }
                     lblStatus.Text = " ";
                     lblStatus.Update();

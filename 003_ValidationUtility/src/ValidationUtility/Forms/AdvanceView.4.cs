@@ -20,9 +20,10 @@ namespace ValidationUtility.Forms
             {
                 CheckForOpenDevice();
 
-                // The current log is read before the device call. That way a new line is only put
-                // on top once the property set has succeeded, and a failed set leaves the existing
-                // log as the base of the error line.
+                // The current log is read before the device call, after the first-time text is
+                // cleared. That way a new line is only put on top once the property set has
+                // succeeded, and a failed set leaves the existing log as the base of the error line.
+                ClearTextForFirstTimeLoading();
                 TempStr = txtOutput.Text;
                 if (cbAutoDisable.SelectedIndex == 0)
                 {
@@ -57,11 +58,6 @@ namespace ValidationUtility.Forms
                                 Environment.NewLine + TempStr;
 
                 }
-            
-                // ClearTextForFirstTimeLoading runs before TempStr is written back. Because
-                // TempStr already holds the log text from before the clear, writing it back can
-                // restore anything the clear removed.
-                ClearTextForFirstTimeLoading();
 
                 txtOutput.Text = TempStr;
             
@@ -120,6 +116,7 @@ namespace ValidationUtility.Forms
             {
                 CheckForOpenDevice();
 
+                ClearTextForFirstTimeLoading();
                 TempStr = txtOutput.Text;
 
                 if (cbFreezeEvents.SelectedIndex == 0)
@@ -136,8 +133,6 @@ namespace ValidationUtility.Forms
                                 Environment.NewLine + TempStr;
 
                 }
-
-                ClearTextForFirstTimeLoading();
 
                 txtOutput.Text = TempStr;
 

@@ -499,14 +499,14 @@ namespace ValidationUtility.Forms
                     {
                         // FileMode.Create replaces an existing file of the same name instead of
                         // appending to it.
-                        FileStream fileWriter= new FileStream(saveFileWtr.FileName ,FileMode.Create);
-                        StreamWriter objWriter = new StreamWriter(fileWriter);
-                        objWriter.Write(txtOutput.Text);
                         // Closing the writer flushes its buffered text before the stream is
-                        // closed. If Write throws, neither is closed here, and the catch below
-                        // only reports the error.
-                        objWriter.Close();
-                        fileWriter.Close();        
+                        // closed; both are closed when Write throws, and the catch below reports
+                        // the error.
+                        using (FileStream fileWriter= new FileStream(saveFileWtr.FileName ,FileMode.Create))
+                        using (StreamWriter objWriter = new StreamWriter(fileWriter))
+                        {
+                            objWriter.Write(txtOutput.Text);
+                        }
                     }
                     else
                     {

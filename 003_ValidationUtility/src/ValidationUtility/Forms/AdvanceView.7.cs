@@ -93,7 +93,7 @@ namespace ValidationUtility.Forms
                         // If data events were on, they are switched off here so that the device
                         // state and the combo both read false after the clear.
                         objScanner.DataEventEnabled = false;
-                        cbDataEventEnabled.SelectedIndex = 0;
+                        cbDataEventEnabled.SelectedIndex = 1;
                     }
 
                     // Focus moves to the combo so the technician can see which value it now holds.

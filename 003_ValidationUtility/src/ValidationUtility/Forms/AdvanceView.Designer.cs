@@ -183,7 +183,6 @@ namespace ValidationUtility.Forms
             MenuImageCommand.Name = "MenuImageCommand";
             MenuImageCommand.Size = new Size(198, 22);
             MenuImageCommand.Text = "Do an &Image Command";
-            MenuImageCommand.Click += GetBMPImageMenuItem_Click;
             // 
             // GetBMPImageMenuItem
             // 

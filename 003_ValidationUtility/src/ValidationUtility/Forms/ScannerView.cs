@@ -396,6 +396,11 @@ namespace ValidationUtility.Forms
                     txtScanData.Update();
                 }
                 txtScanData.Text = str;
+                if (AdvanceView.IsLoadingForFirstTime)
+                {
+                    ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text = "";
+                    AdvanceView.IsLoadingForFirstTime = false;
+                }
                 ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text = "ScanData:" + str + Environment.NewLine + Environment.NewLine + ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text;
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -606,6 +611,11 @@ namespace ValidationUtility.Forms
                 }
 
                 txtScanDataLabel.Text = str;
+                if (AdvanceView.IsLoadingForFirstTime)
+                {
+                    ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text = "";
+                    AdvanceView.IsLoadingForFirstTime = false;
+                }
                 ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text = "ScanDataLabel :" + str + Environment.NewLine + Environment.NewLine + ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text;
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -673,6 +683,11 @@ namespace ValidationUtility.Forms
                 {
                     // For a value with no named enum member, ToString gives the number as digits.
                     txtScanDataType.Text = objScanner.ScanDataType.ToString();
+                }
+                if (AdvanceView.IsLoadingForFirstTime)
+                {
+                    ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text = "";
+                    AdvanceView.IsLoadingForFirstTime = false;
                 }
                 ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text = "ScanDataType:" + txtScanDataType.Text + Environment.NewLine + Environment.NewLine + ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text;
             }
