@@ -24,7 +24,7 @@ namespace ValidationUtility.Forms
         /// <summary>
         /// The first action after loading replaces the default output text instead of adding to it.
         /// </summary>
-        private void ClearTextForFirstTimeLoading()
+        internal void ClearTextForFirstTimeLoading()
         {
             if (IsLoadingFirstTime)
             {

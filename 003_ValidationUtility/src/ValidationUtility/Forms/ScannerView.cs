@@ -396,11 +396,7 @@ namespace ValidationUtility.Forms
                     txtScanData.Update();
                 }
                 txtScanData.Text = str;
-                if (AdvanceView.IsLoadingForFirstTime)
-                {
-                    ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text = "";
-                    AdvanceView.IsLoadingForFirstTime = false;
-                }
+                ((AdvanceView)(ParentForm.Controls.Owner)).ClearTextForFirstTimeLoading();
                 ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text = "ScanData:" + str + Environment.NewLine + Environment.NewLine + ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text;
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -611,11 +607,7 @@ namespace ValidationUtility.Forms
                 }
 
                 txtScanDataLabel.Text = str;
-                if (AdvanceView.IsLoadingForFirstTime)
-                {
-                    ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text = "";
-                    AdvanceView.IsLoadingForFirstTime = false;
-                }
+                ((AdvanceView)(ParentForm.Controls.Owner)).ClearTextForFirstTimeLoading();
                 ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text = "ScanDataLabel :" + str + Environment.NewLine + Environment.NewLine + ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text;
             }
             catch (Microsoft.PointOfService.PosControlException ex)
@@ -684,11 +676,7 @@ namespace ValidationUtility.Forms
                     // For a value with no named enum member, ToString gives the number as digits.
                     txtScanDataType.Text = objScanner.ScanDataType.ToString();
                 }
-                if (AdvanceView.IsLoadingForFirstTime)
-                {
-                    ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text = "";
-                    AdvanceView.IsLoadingForFirstTime = false;
-                }
+                ((AdvanceView)(ParentForm.Controls.Owner)).ClearTextForFirstTimeLoading();
                 ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text = "ScanDataType:" + txtScanDataType.Text + Environment.NewLine + Environment.NewLine + ((AdvanceView)(ParentForm.Controls.Owner)).txtOutput.Text;
             }
             catch (Microsoft.PointOfService.PosControlException ex)
