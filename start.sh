@@ -6,13 +6,13 @@
 set -e
 cd "$(dirname "$0")"
 ROOT="$(pwd)"
-dotnet build 003_ValidationUtility/ValidationUtility.csproj -nologo -v q
+dotnet build ValidationUtility/ValidationUtility.csproj -nologo -v q
 csharp -e "
 var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@\"SOFTWARE\\POS4NET\");
-k.SetValue(\"HoneywellConfig\", \"$ROOT/001_LANLETIX/Config.xml\"); k.Close();
+k.SetValue(\"HoneywellConfig\", \"$ROOT/ScannerSO/Config.xml\"); k.Close();
 k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@\"SOFTWARE\\POSfor.NET\");
 k.SetValue(\"Configuration\", \"$ROOT/stubs/PointOfService/Configuration.xml\"); k.Close();"
-cd 003_ValidationUtility/bin/Debug/net48
+cd ValidationUtility/bin/Debug/net48
 # Help > Validation Utility Help opens the help file in the viewer mono's Help.ShowHelp starts
 export MONO_HELP_VIEWER="${MONO_HELP_VIEWER:-xchm}"
 if [ -z "$DISPLAY" ]; then
