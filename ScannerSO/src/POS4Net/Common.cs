@@ -19,7 +19,7 @@ namespace POS4Net
         private const string IDS_CONFIG_FILE_NOT_FOUND = "Configuration file not found at the specified location";
         private const string IDS_CONFIG_FILE_NOT_ACESSIBLE = "Unable to read the configuration File";
         public readonly static string MSG_REGISTRY_KEY_MISSING = "Registry key for configuration file is missing";
-        public const string IDS_UNABLE_TO_UPDATE_STASTISTICS_COUNT = " Unable to update the statistics count ";
+        public const string IDS_UNABLE_TO_UPDATE_STATISTICS_COUNT = " Unable to update the statistics count ";
         
         //Constants defined for Config.xml for Commands Tags
         private const string IDS_TAG_TIMEOUT = "Timeout";
@@ -120,12 +120,12 @@ namespace POS4Net
         public const int PIDXScan_ScanDataLabel = 1010002;//Interpreted data from the event
         #endregion 
 
-        #region FreezeEvents Constants
-        //Constants for Freezing Events
+        #region CheckHealth Constants
+        //Constants for the CheckHealth levels
         public const int CH_INTERNAL = 1;
         public const int CH_EXTERNAL = 2;
         public const int CH_INTERACTIVE = 3;
-        #endregion //end FreezeEvents Constants
+        #endregion //end CheckHealth Constants
 
          #region Public Methods
 
@@ -690,13 +690,13 @@ namespace POS4Net
             }
         }
         /// <summary>
-        /// Get device statics ex: Goodscan,Noreadcan
+        /// Get device statistics ex: Goodscan,Noreadcan
         /// </summary>
         /// <param name="devicenames"></param>
         /// <param name="devicetypes"></param>
-        /// <param name="staticsname"></param>
+        /// <param name="statisticsname"></param>
         /// <returns></returns>
-        public static string getDeviceStaticsFromXML(string devicenames, string devicetypes, string staticsname)
+        public static string getDeviceStatisticsFromXML(string devicenames, string devicetypes, string statisticsname)
         {
             string strfilepath = string.Empty;
             string strret = string.Empty;
@@ -724,10 +724,10 @@ namespace POS4Net
                 {
                     if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString().Trim().ToUpper() == devicetypes.ToUpper().Trim() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString().ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString().ToUpper().Trim() == strsoname.Trim().ToUpper())
                     {
-                        //Reading the staticscommand Value
+                        //Reading the statisticscommand Value
                         foreach (XmlNode childnode in node.ChildNodes)
                         {
-                            if (childnode.Name.Trim().ToUpper() == staticsname.Trim().ToUpper())
+                            if (childnode.Name.Trim().ToUpper() == statisticsname.Trim().ToUpper())
                             {
                                 strret = childnode.InnerText.ToString();
                                 break;
@@ -738,7 +738,7 @@ namespace POS4Net
 
                 if (strret == "")
                 {
-                    createDeviceTags(devicenames, devicetypes, staticsname.ToUpper(), "0");
+                    createDeviceTags(devicenames, devicetypes, statisticsname.ToUpper(), "0");
                     return "0";
                 }
                 return strret;
@@ -761,13 +761,13 @@ namespace POS4Net
             }
         }
         /// <summary>
-        /// Reset device statics
+        /// Reset device statistics
         /// </summary>
         /// <param name="devicenames"></param>
         /// <param name="devicetypes"></param>
-        /// <param name="staticsname"></param>
+        /// <param name="statisticsname"></param>
         /// <returns></returns>
-        public static bool resetDeviceStaticsInXML(string devicenames, string devicetypes, string staticsname)
+        public static bool resetDeviceStatisticsInXML(string devicenames, string devicetypes, string statisticsname)
         {
             string strfilepath = string.Empty;
             XmlDocument doc = null;
@@ -795,15 +795,15 @@ namespace POS4Net
                     if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString().Trim().ToUpper() == devicetypes.Trim().ToUpper() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString().ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString().Trim().ToUpper() == strsoname.Trim().ToUpper())
                     {
                         isdevicepresent = true;
-                        if (node[staticsname.ToUpper()] != null)
+                        if (node[statisticsname.ToUpper()] != null)
                         {
-                            node[staticsname.ToUpper()].InnerText = "0";
+                            node[statisticsname.ToUpper()].InnerText = "0";
                         }
                         else
                         {
-                            XmlNode newstatics = doc.CreateElement(staticsname.ToUpper());
-                            newstatics.InnerText = "0";
-                            node.AppendChild(newstatics);
+                            XmlNode newstatistics = doc.CreateElement(statisticsname.ToUpper());
+                            newstatistics.InnerText = "0";
+                            node.AppendChild(newstatistics);
                         }
                         break;
                     }
@@ -811,14 +811,14 @@ namespace POS4Net
                 if (isdevicepresent)
                 {
                     doc.PreserveWhitespace = true;
-                    XmlTextWriter xxt = new XmlTextWriter(getFilePathFromRegistry(), System.Text.Encoding.Unicode);
-                    doc.WriteTo(xxt);
-                    xxt.Close();
+                    XmlTextWriter xmlWriter = new XmlTextWriter(getFilePathFromRegistry(), System.Text.Encoding.Unicode);
+                    doc.WriteTo(xmlWriter);
+                    xmlWriter.Close();
                 }
                 else
                 {
                     creatingDeviceNode(devicenames, devicetypes);
-                    createDeviceTags(devicenames, devicetypes, staticsname.ToUpper(), "0");
+                    createDeviceTags(devicenames, devicetypes, statisticsname.ToUpper(), "0");
                 }
                 return true;
             }
@@ -840,19 +840,19 @@ namespace POS4Net
             }
         }
         /// <summary>
-        /// Update device statics  
+        /// Update device statistics  
         /// </summary>
         /// <param name="devicenames"></param>
         /// <param name="devicetypes"></param>
-        /// <param name="staticsname"></param>
+        /// <param name="statisticsname"></param>
         /// <returns></returns>
-        public static bool updateDeviceStaticsInXML(string devicenames, string devicetypes, string staticsname)
+        public static bool updateDeviceStatisticsInXML(string devicenames, string devicetypes, string statisticsname)
         {
             XmlDocument doc = new XmlDocument();
             string strfilepath = string.Empty;
             string strsoname = string.Empty;
             XmlNodeList SoList;
-            long iStatics;
+            long iStatistics;
             Boolean isdevicepresent = false;
 
             try
@@ -876,28 +876,28 @@ namespace POS4Net
                     {
                         isdevicepresent = true;
 
-                        if (node[staticsname.ToUpper()] != null)
+                        if (node[statisticsname.ToUpper()] != null)
                         {
                             //Increment by 1 of Goodscan & Noreadcount values
-                            if (long.TryParse(node[staticsname.ToUpper()].InnerText.Trim(), out iStatics))
+                            if (long.TryParse(node[statisticsname.ToUpper()].InnerText.Trim(), out iStatistics))
                             {
-                                if (iStatics >= UInt32.MaxValue)
+                                if (iStatistics >= UInt32.MaxValue)
                                 {
-                                    iStatics = 0;
+                                    iStatistics = 0;
                                 }
                             }
                             else
                             {
-                                iStatics = 0;
+                                iStatistics = 0;
                             }
-                            iStatics = iStatics + 1;
-                            node[staticsname.ToUpper()].InnerText = iStatics.ToString().Trim();
+                            iStatistics = iStatistics + 1;
+                            node[statisticsname.ToUpper()].InnerText = iStatistics.ToString().Trim();
                         }
                         else
                         {
-                            XmlNode newstatics = doc.CreateElement(staticsname.ToUpper());
-                            newstatics.InnerText = "1";
-                            node.AppendChild(newstatics);
+                            XmlNode newstatistics = doc.CreateElement(statisticsname.ToUpper());
+                            newstatistics.InnerText = "1";
+                            node.AppendChild(newstatistics);
                         }
                         break;
                     }
@@ -905,15 +905,15 @@ namespace POS4Net
                 if (isdevicepresent)
                 {
                     doc.PreserveWhitespace = true;
-                    XmlTextWriter xxt = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
-                    doc.WriteTo(xxt);
-                    xxt.Close();
+                    XmlTextWriter xmlWriter = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
+                    doc.WriteTo(xmlWriter);
+                    xmlWriter.Close();
                 }
                 
                 if (!isdevicepresent)
                 {
                     creatingDeviceNode(devicenames, devicetypes);
-                    createDeviceTags(devicenames, devicetypes, staticsname.ToUpper(), "1");
+                    createDeviceTags(devicenames, devicetypes, statisticsname.ToUpper(), "1");
                 }
                 return true;
             }
@@ -935,14 +935,14 @@ namespace POS4Net
             }
         }
         /// <summary>
-        /// Update statics from application layer
+        /// Update statistics from application layer
         /// </summary>
         /// <param name="devicenames"></param>
         /// <param name="devicetypes"></param>
-        /// <param name="staticsname"></param>
-        /// <param name="staticsvalue"></param>
+        /// <param name="statisticsname"></param>
+        /// <param name="statisticsvalue"></param>
         /// <returns></returns>
-         public static bool updateDeviceStaticsInXMLByApplication(string devicenames, string devicetypes, string staticsname, long  staticsvalue)
+         public static bool updateDeviceStatisticsInXMLByApplication(string devicenames, string devicetypes, string statisticsname, long  statisticsvalue)
          {
                        
             string strfilepath = string.Empty;
@@ -969,15 +969,15 @@ namespace POS4Net
                     if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString().Trim().ToUpper() == devicetypes.ToUpper().Trim() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString().ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString().Trim().ToUpper() == strsoname.ToUpper())
                     {
                         isdevicepresent = true;
-                        if (node[staticsname.ToUpper()] != null)
+                        if (node[statisticsname.ToUpper()] != null)
                         {
-                            node[staticsname.ToUpper()].InnerText = staticsvalue.ToString().Trim();
+                            node[statisticsname.ToUpper()].InnerText = statisticsvalue.ToString().Trim();
                         }
                         else
                         {
-                            XmlNode newstatics = doc.CreateElement(staticsname.ToUpper());
-                            newstatics.InnerText = staticsvalue.ToString().Trim();
-                            node.AppendChild(newstatics);
+                            XmlNode newstatistics = doc.CreateElement(statisticsname.ToUpper());
+                            newstatistics.InnerText = statisticsvalue.ToString().Trim();
+                            node.AppendChild(newstatistics);
                         }
                         break;
                     }
@@ -985,14 +985,14 @@ namespace POS4Net
                 if (isdevicepresent)
                 {
                     doc.PreserveWhitespace = true;
-                    XmlTextWriter xxt = new XmlTextWriter(getFilePathFromRegistry(), System.Text.Encoding.Unicode);
-                    doc.WriteTo(xxt);
-                    xxt.Close();
+                    XmlTextWriter xmlWriter = new XmlTextWriter(getFilePathFromRegistry(), System.Text.Encoding.Unicode);
+                    doc.WriteTo(xmlWriter);
+                    xmlWriter.Close();
                 }
                 else
                 {
                     creatingDeviceNode(devicenames, devicetypes);
-                    createDeviceTags(devicenames, devicetypes, staticsname.ToUpper(), staticsvalue.ToString());
+                    createDeviceTags(devicenames, devicetypes, statisticsname.ToUpper(), statisticsvalue.ToString());
                 }
                 return true;
             }
@@ -1020,7 +1020,7 @@ namespace POS4Net
         /// <param name="devicenames"></param>
         /// <param name="devicetypes"></param>
         /// <returns></returns>
-        public static bool RemovingDeviceStaticsInXML(string devicenames, string devicetypes)
+        public static bool RemovingDeviceStatisticsInXML(string devicenames, string devicetypes)
         {
             XmlDocument doc = new XmlDocument();
             string strfilepath = string.Empty;
@@ -1040,9 +1040,9 @@ namespace POS4Net
                     }
                 }
                 doc.PreserveWhitespace = true;
-                XmlTextWriter xxt = new XmlTextWriter(getFilePathFromRegistry(), System.Text.Encoding.Unicode);
-                doc.WriteTo(xxt);
-                xxt.Close();
+                XmlTextWriter xmlWriter = new XmlTextWriter(getFilePathFromRegistry(), System.Text.Encoding.Unicode);
+                doc.WriteTo(xmlWriter);
+                xmlWriter.Close();
                 return true;
             }
             catch (FileNotFoundException)
@@ -1065,11 +1065,11 @@ namespace POS4Net
         /// <summary>
         /// Set the given statistics value in the statistics XML string and return it indented
         /// </summary>
-        /// <param name="Staticsname"></param>
-        /// <param name="Staticsvalue"></param>
+        /// <param name="Statisticsname"></param>
+        /// <param name="Statisticsvalue"></param>
         /// <param name="xmlstring"></param>
         /// <returns></returns>
-        public static string FormatXMLString(string Staticsname, string Staticsvalue, string xmlstring, bool IstoretriveAll)
+        public static string FormatXMLString(string Statisticsname, string Statisticsvalue, string xmlstring, bool IsToRetrieveAll)
         {
             XmlDocument xmldocument;
             XmlElement rootelement;
@@ -1089,28 +1089,28 @@ namespace POS4Net
                     {
                         foreach (XmlNode childnode in node.ChildNodes)
                         {
-                            if (IstoretriveAll || Staticsname.Contains("U_"))
+                            if (IsToRetrieveAll || Statisticsname.Contains("U_"))
                             {
                                 if (childnode.Name == "Parameter")
                                 {
-                                    foreach (XmlNode staticsnode in childnode.ChildNodes)
+                                    foreach (XmlNode statisticsnode in childnode.ChildNodes)
                                     {
-                                        if (staticsnode.InnerText == Staticsname)
+                                        if (statisticsnode.InnerText == Statisticsname)
                                         {
-                                            staticsnode.NextSibling.InnerText = Staticsvalue;
+                                            statisticsnode.NextSibling.InnerText = Statisticsvalue;
                                         }
                                     }
                                 }
                             }
-                            if (IstoretriveAll || Staticsname.Contains("M_"))
+                            if (IsToRetrieveAll || Statisticsname.Contains("M_"))
                             {
                                 if (childnode.Name == "ManufacturerSpecific")
                                 {
-                                    foreach (XmlNode staticsnode in childnode.ChildNodes)
+                                    foreach (XmlNode statisticsnode in childnode.ChildNodes)
                                     {
-                                        if (staticsnode.InnerText == Staticsname)
+                                        if (statisticsnode.InnerText == Statisticsname)
                                         {
-                                            staticsnode.NextSibling.InnerText = Staticsvalue;
+                                            statisticsnode.NextSibling.InnerText = Statisticsvalue;
                                         }
                                     }
                                 }
@@ -1166,12 +1166,12 @@ namespace POS4Net
             }
         }
         /// <summary>
-        /// Create the staticsname element in the sevice object of its not exist
+        /// Create the statisticsname element in the sevice object of its not exist
         /// </summary>
         /// <param name="devicenames"></param>
         /// <param name="devicetypes"></param>
-        /// <param name="staticsname"></param>
-        public static void CreateStaticsNameInXMLIfNotFound(string devicenames, string devicetypes, string staticsname)
+        /// <param name="statisticsname"></param>
+        public static void CreateStatisticsNameInXMLIfNotFound(string devicenames, string devicetypes, string statisticsname)
         {
 
             try
@@ -1188,29 +1188,28 @@ namespace POS4Net
                 string strsoname = InitializeSo(devicetypes);
 
                 XmlNodeList SoList = doc.SelectNodes("//" + IDS_NODE_NAME_SERVICEOBJECT);
-                bool isstaticsParameterpresent = false;
+                bool isstatisticsParameterpresent = false;
                 foreach (XmlNode node in SoList)
                 {
                     if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString() == devicetypes && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString() == devicenames && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString() == strsoname)
                     {
                         foreach (XmlNode childnode in node.ChildNodes)
                         {
-                            if (childnode.Name == staticsname)
+                            if (childnode.Name == statisticsname)
                             {
-                                isstaticsParameterpresent = true;
+                                isstatisticsParameterpresent = true;
                                 break;
                             }
                         }
-                        if (!isstaticsParameterpresent)
+                        if (!isstatisticsParameterpresent)
                         {
                             XmlDocumentFragment frag = doc.CreateDocumentFragment();
-                            frag.InnerXml = "<" + staticsname + ">" + "0" + "</" + staticsname + ">";
-                            XmlNode statics = node;
-                            statics.InsertAfter(frag, node.LastChild);
+                            frag.InnerXml = "<" + statisticsname + ">" + "0" + "</" + statisticsname + ">";
+                            node.InsertAfter(frag, node.LastChild);
                             doc.PreserveWhitespace = true;
-                            XmlTextWriter xxt = new XmlTextWriter(getFilePathFromRegistry(), System.Text.Encoding.Unicode);
-                            doc.WriteTo(xxt);
-                            xxt.Close();
+                            XmlTextWriter xmlWriter = new XmlTextWriter(getFilePathFromRegistry(), System.Text.Encoding.Unicode);
+                            doc.WriteTo(xmlWriter);
+                            xmlWriter.Close();
                             break;
                         }
                     }
@@ -1299,12 +1298,11 @@ namespace POS4Net
                             }
                             XmlDocumentFragment frag = doc.CreateDocumentFragment();
                             frag.InnerXml = "<" + tagname + ">" + tagvalue + "</" + tagname + ">";
-                            XmlNode statics = node;
-                            statics.InsertAfter(frag, node.LastChild);
+                            node.InsertAfter(frag, node.LastChild);
                             doc.PreserveWhitespace = true;
-                            XmlTextWriter xxt = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
-                            doc.WriteTo(xxt);
-                            xxt.Close();
+                            XmlTextWriter xmlWriter = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
+                            doc.WriteTo(xmlWriter);
+                            xmlWriter.Close();
                             break;
                         }
                         
@@ -1373,9 +1371,9 @@ namespace POS4Net
                 rootnode.AppendChild(port);
                 doc.DocumentElement.AppendChild(rootnode);
                 doc.PreserveWhitespace = true;
-                XmlTextWriter xxt = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
-                doc.WriteTo(xxt);
-                xxt.Close();
+                XmlTextWriter xmlWriter = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
+                doc.WriteTo(xmlWriter);
+                xmlWriter.Close();
             }            
             catch (FieldAccessException)
             {
@@ -1409,9 +1407,9 @@ namespace POS4Net
                     XmlElement rootnode = doc.CreateElement(Common.IDS_TAG_DEBUGGER);
                     doc.DocumentElement.AppendChild(rootnode);
                     doc.PreserveWhitespace = true;
-                    XmlTextWriter xxt = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
-                    doc.WriteTo(xxt);
-                    xxt.Close();
+                    XmlTextWriter xmlWriter = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
+                    doc.WriteTo(xmlWriter);
+                    xmlWriter.Close();
                 }
             }
             catch (FieldAccessException)
@@ -1444,9 +1442,9 @@ namespace POS4Net
                     XmlElement rootnode = doc.CreateElement(Common.IDS_TAG_SYSTEM);
                     doc.DocumentElement.AppendChild(rootnode);
                     doc.PreserveWhitespace = true;
-                    XmlTextWriter xxt = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
-                    doc.WriteTo(xxt);
-                    xxt.Close();
+                    XmlTextWriter xmlWriter = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
+                    doc.WriteTo(xmlWriter);
+                    xmlWriter.Close();
                 }
             }
             catch (FieldAccessException)
@@ -1488,12 +1486,11 @@ namespace POS4Net
                 {
                     XmlDocumentFragment frag = doc.CreateDocumentFragment();
                     frag.InnerXml = "<" + tagname + ">" + tagvalue + "</" + tagname + ">";
-                    XmlNode statics = node;
-                    statics.InsertAfter(frag, node.LastChild);
+                    node.InsertAfter(frag, node.LastChild);
                     doc.PreserveWhitespace = true;
-                    XmlTextWriter xxt = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
-                    doc.WriteTo(xxt);
-                    xxt.Close();
+                    XmlTextWriter xmlWriter = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
+                    doc.WriteTo(xmlWriter);
+                    xmlWriter.Close();
                 }
             }
             catch (FieldAccessException)
@@ -1533,12 +1530,11 @@ namespace POS4Net
                 {
                     XmlDocumentFragment frag = doc.CreateDocumentFragment();
                     frag.InnerXml = "<" + tagname + ">" + tagvalue + "</" + tagname + ">";
-                    XmlNode statics = node;
-                    statics.InsertAfter(frag, node.LastChild);
+                    node.InsertAfter(frag, node.LastChild);
                     doc.PreserveWhitespace = true;
-                    XmlTextWriter xxt = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
-                    doc.WriteTo(xxt);
-                    xxt.Close();
+                    XmlTextWriter xmlWriter = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
+                    doc.WriteTo(xmlWriter);
+                    xmlWriter.Close();
                 }
             }
             catch (FieldAccessException)
@@ -1559,14 +1555,14 @@ namespace POS4Net
         /// <summary>
         /// Add the given value to a device statistic
         /// </summary>
-        public static bool updateDeviceStaticsInXMLByCommonSO(string devicetypes, string devicenames, string staticsname, string staticsvalue)
+        public static bool updateDeviceStatisticsInXMLByCommonSO(string devicetypes, string devicenames, string statisticsname, string statisticsvalue)
         {
             XmlDocument doc = new XmlDocument();
             string strfilepath = string.Empty;
             string strsoname = string.Empty;
-            int iStaticsvalue = 0;
+            int iStatisticsvalue = 0;
             XmlNodeList SoList;
-            long iStatics;
+            long iStatistics;
             Boolean isdevicepresent = false;
 
             try
@@ -1577,9 +1573,9 @@ namespace POS4Net
                 {
                     createXMLFile(strfilepath);
                 }
-                if (!Int32.TryParse(staticsvalue, out iStaticsvalue))
+                if (!Int32.TryParse(statisticsvalue, out iStatisticsvalue))
                 {
-                    iStaticsvalue = 0;
+                    iStatisticsvalue = 0;
                 }
 
                 //Opening the Config.xml file to read the tags value
@@ -1594,28 +1590,28 @@ namespace POS4Net
                     {
                         isdevicepresent = true;
 
-                        if (node[staticsname.ToUpper()] != null)
+                        if (node[statisticsname.ToUpper()] != null)
                         {
                             //Add the given value to the statistics value
-                            if (long.TryParse(node[staticsname.ToUpper()].InnerText.Trim(), out iStatics))
+                            if (long.TryParse(node[statisticsname.ToUpper()].InnerText.Trim(), out iStatistics))
                             {
-                                if (iStatics >= UInt32.MaxValue)
+                                if (iStatistics >= UInt32.MaxValue)
                                 {
-                                    iStatics = 0;
+                                    iStatistics = 0;
                                 }
                             }
                             else
                             {
-                                iStatics = 0;
+                                iStatistics = 0;
                             }
-                            iStatics = iStatics + iStaticsvalue;
-                            node[staticsname.ToUpper()].InnerText = iStatics.ToString().Trim();
+                            iStatistics = iStatistics + iStatisticsvalue;
+                            node[statisticsname.ToUpper()].InnerText = iStatistics.ToString().Trim();
                         }
                         else
                         {
-                            XmlNode newstatics = doc.CreateElement(staticsname.ToUpper());
-                            newstatics.InnerText = iStaticsvalue.ToString();
-                            node.AppendChild(newstatics);
+                            XmlNode newstatistics = doc.CreateElement(statisticsname.ToUpper());
+                            newstatistics.InnerText = iStatisticsvalue.ToString();
+                            node.AppendChild(newstatistics);
                         }
                         break;
                     }
@@ -1623,15 +1619,15 @@ namespace POS4Net
                 if (isdevicepresent)
                 {
                     doc.PreserveWhitespace = true;
-                    XmlTextWriter xxt = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
-                    doc.WriteTo(xxt);
-                    xxt.Close();
+                    XmlTextWriter xmlWriter = new XmlTextWriter(strfilepath, System.Text.Encoding.Unicode);
+                    doc.WriteTo(xmlWriter);
+                    xmlWriter.Close();
                 }
 
                 if (!isdevicepresent)
                 {
                     creatingDeviceNode(devicenames, devicetypes);
-                    createDeviceTags(devicenames, devicetypes, staticsname.ToUpper(), iStaticsvalue.ToString());
+                    createDeviceTags(devicenames, devicetypes, statisticsname.ToUpper(), iStatisticsvalue.ToString());
                 }
 
                 return true;

@@ -19,9 +19,9 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
     /// whether the property was handled.
     /// </summary>
     public delegate bool HandleGetProperty(String devicetype, String devicename, String property, ref StringBuilder value);
-    public delegate bool HandleSetProperty(String devicetype, String devicename, String staticsname, String statisticsvalue);
+    public delegate bool HandleSetProperty(String devicetype, String devicename, String statisticsname, String statisticsvalue);
     public delegate void HandleStatusUpdateEvent(int status);
-    public delegate void TempUpdateStaticsPoniter(int statisticsvalue);
-    public delegate void UpdateNOREADCountStaticsPoniter(int statisticsvalue);
-    public delegate void UpdateStaticsPoniter(String staticsname, int statisticsvalue);
+    public delegate void TempUpdateStatisticsPointer(int statisticsvalue);
+    public delegate void UpdateNOREADCountStatisticsPointer(int statisticsvalue);
+    public delegate void UpdateStatisticsPointer(String statisticsname, int statisticsvalue);
 }

@@ -28,7 +28,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
     public class HandHeldScanner: ScannerBase
     {
         #region DLL Import
-            private const string Hydarpath = "Hydraso.dll";
+            private const string HydraPath = "Hydraso.dll";
             private const string CommonHydra = "HydraSO.dll";
         #endregion DLL Import
           
@@ -56,7 +56,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 public static extern void Set_DirectIOFP(HandleDirectIO value);
 
                 [DllImport("HydraSO.dll", EntryPoint = "Set_UpdateStatisticsFP", CallingConvention = CallingConvention.StdCall)]
-                public static extern void Set_UpdateStatisticsFP(TempUpdateStaticsPoniter value);
+                public static extern void Set_UpdateStatisticsFP(TempUpdateStatisticsPointer value);
 
                 [DllImport("HydraSO.dll")]
                 public static extern int ScannerClaimDevice(int timeout);
@@ -117,8 +117,8 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
         private const string IDS_ERR_UNABLE_TO_ENABLE_DEVICE = "Unable to enable the device.  See inner exception for details.";
         private const string IDS_ERR_UNABLE_TO_DATA_EVENT_ENABLE_DEVICE = "Unable to Data Event enable the device.  See inner exception for details.";
         private const string IDS_ERR_UNABLE_TO_SET_DECODE_DATA = "Unable to Set Decode Data.  See inner exception for details.";
-        private const string IDS_ERR_UNABLE_TO_RETRIVE_STASTICS = "Unable to Retrive Statistics From Device.  See inner exception for details.";
-        private const string IDS_ERR_UNABLE_TO_RESET_STASTICS = "Unable to Retrive Statistics.  See inner exception for details.";
+        private const string IDS_ERR_UNABLE_TO_RETRIEVE_STATISTICS = "Unable to Retrive Statistics From Device.  See inner exception for details.";
+        private const string IDS_ERR_UNABLE_TO_RESET_STATISTICS = "Unable to Retrive Statistics.  See inner exception for details.";
         private const string IDS_ERR_UNSUPPORTED_INPUT = "PosControlException: Unsupported Input :";
         private const string IDS_ERR_UNABLE_TO_OPEN_DEVICE = "PosControlException: Unable to Open Device :";
         private const string IDS_ERR_UNABLE_TO_CLAIM_DEVICE = "PosControlException: Unable to Claim Device :";
@@ -158,14 +158,14 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
 
                 private HandleDataEvents         DataEventHandle;
                 private HandleStatusUpdateEvent  StatusUpdate;       
-                private UpdateStaticsPoniter      StaticsPointer;
-                private UpdateNOREADCountStaticsPoniter NoReadCountPointer;
+                private UpdateStatisticsPointer      StatisticsPointer;
+                private UpdateNOREADCountStatisticsPointer NoReadCountPointer;
                 private HandleErrorEvents  ErrorEventHandle;
                 private HandleDirectIO HandleDirectIOEvent;
 
                 HandleGetProperty getPropertyHandle;
                 HandleSetProperty setPropertyHandle;                
-                private TempUpdateStaticsPoniter  tempStatisticsPointer;
+                private TempUpdateStatisticsPointer  tempStatisticsPointer;
 
                 string strLogicalname;
                 
@@ -246,7 +246,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 {
                      if (!isClosed())
                      {
-                        return Convert.ToBoolean(ScannerGetPropertyNumber(3));
+                        return Convert.ToBoolean(ScannerGetPropertyNumber(Common.PIDX_DeviceEnabled));
                      }
                      else
                      {
@@ -261,7 +261,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                      {
                         logDebugData("POSForNET :  DeviceEnabled Set Entered ");
                         int iScan_enable = Convert.ToInt32(value);
-                        int result = ScannerSetPropertyNumber(3, iScan_enable);
+                        int result = ScannerSetPropertyNumber(Common.PIDX_DeviceEnabled, iScan_enable);
                         if (ScannerResolveCode.SetResultcode(result) != ErrorCode.Success)
                          {
                              logDebugData("POSForNET :  PosControlException  " + ScannerResolveCode.SetResultcode(result));
@@ -288,7 +288,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     if (!isClosed())
                     {
                         logDebugData("POSForNET :  DataEventEnabled Get Performed ");
-                        return Convert.ToBoolean(ScannerGetPropertyNumber(2));
+                        return Convert.ToBoolean(ScannerGetPropertyNumber(Common.PIDX_DataEventEnabled));
                     }
                     else
                     {
@@ -303,7 +303,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     if (!isClosed())
                         {
                             int DataEnable = Convert.ToInt32(value);
-                            int result = ScannerSetPropertyNumber(2, DataEnable);
+                            int result = ScannerSetPropertyNumber(Common.PIDX_DataEventEnabled, DataEnable);
                             logDebugData("POSForNET :  DataEventEnabled Set Performed ");
                             if (ScannerResolveCode.SetResultcode(result) != ErrorCode.Success)
                             {
@@ -329,12 +329,12 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 get
                 { 
                     logDebugData("POSForNET :  DecodeData Get Entered ");
-                    return Convert.ToBoolean(ScannerGetPropertyNumber(10001));
+                    return Convert.ToBoolean(ScannerGetPropertyNumber(Common.PIDXScan_DecodeData));
                 }
                 set
                 {
                    logDebugData("POSForNET :  DecodeData Set Entered ");
-                   int iresult = ScannerSetPropertyNumber(10001, Convert.ToInt32(value));
+                   int iresult = ScannerSetPropertyNumber(Common.PIDXScan_DecodeData, Convert.ToInt32(value));
                    logDebugData("POSForNET :  DecodeData Set Exited ");
                    if (ScannerResolveCode.SetResultcode(iresult) != ErrorCode.Success)
                    {
@@ -353,7 +353,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 get
                 { 
                     logDebugData("POSForNET :  CheckHealthText Get Entered ");
-                    IntPtr result = ScannerGetPropertyString(1000001);
+                    IntPtr result = ScannerGetPropertyString(Common.PIDX_CheckHealthText);
                     string strValue = Marshal.PtrToStringBSTR(result);
                     logDebugData("POSForNET :  CheckHealthText Get Exited ");
                     return strValue;
@@ -384,7 +384,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 get 
                 { 
                     logDebugData("POSForNET :  CapCompareFirmwareVersion Get Performed ");
-                    return Convert.ToBoolean(ScannerGetPropertyNumber(504));
+                    return Convert.ToBoolean(ScannerGetPropertyNumber(Common.PIDX_CapCompareFirmwareVersion));
                 }
             }
 
@@ -393,7 +393,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 get
                 {
                     logDebugData("POSForNET :  CapPowerReporting Get Performed ");
-                    return ScannerResolveCode.SetPowereporting(ScannerGetPropertyNumber(501));
+                    return ScannerResolveCode.SetPowerReporting(ScannerGetPropertyNumber(Common.PIDX_CapPowerReporting));
                 }
             }
 
@@ -402,7 +402,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 get 
                 { 
                     logDebugData("POSForNET :  CapStatisticsReporting Get Performed ");
-                    return Convert.ToBoolean(ScannerGetPropertyNumber(502));
+                    return Convert.ToBoolean(ScannerGetPropertyNumber(Common.PIDX_CapStatisticsReporting));
                 }
             }
 
@@ -411,7 +411,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 get 
                 {
                     logDebugData("POSForNET :  CapUpdateFirmware Get Performed ");
-                    return Convert.ToBoolean(ScannerGetPropertyNumber(505));
+                    return Convert.ToBoolean(ScannerGetPropertyNumber(Common.PIDX_CapUpdateFirmware));
                 }
             }
 
@@ -420,7 +420,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 get 
                 {
                     logDebugData("POSForNET :  CapUpdateStatistics Get Performed ");
-                    return Convert.ToBoolean(ScannerGetPropertyNumber(503));
+                    return Convert.ToBoolean(ScannerGetPropertyNumber(Common.PIDX_CapUpdateStatistics));
                 }
             }
             
@@ -470,11 +470,11 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                                 }
                                 else
                                 {
-                                    if (ValidateStaticsStringForUpdateReset(statistic))
+                                    if (ValidateStatisticsStringForUpdateReset(statistic))
                                     {
-                                        if (!Common.resetDeviceStaticsInXML(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(statistic)))
+                                        if (!Common.resetDeviceStatisticsInXML(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(statistic)))
                                         {
-                                            throw new PosControlException(IDS_ERR_UNABLE_TO_RESET_STASTICS, ErrorCode.Failure);
+                                            throw new PosControlException(IDS_ERR_UNABLE_TO_RESET_STATISTICS, ErrorCode.Failure);
                                         }
                                     }
                                     else
@@ -554,13 +554,13 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                                 switch (statistics)
                                 {
                                     case StatisticCategories.All:
-                                        ResetStatistics(GetStringArryFromEnum(StatisticCategories.All));
+                                        ResetStatistics(GetStringArrayFromEnum(StatisticCategories.All));
                                         break;
                                     case StatisticCategories.Manufacturer:
-                                        ResetStatistics(GetStringArryFromEnum(StatisticCategories.Manufacturer));
+                                        ResetStatistics(GetStringArrayFromEnum(StatisticCategories.Manufacturer));
                                         break;
                                     case StatisticCategories.UnifiedPos:
-                                        ResetStatistics(GetStringArryFromEnum(StatisticCategories.UnifiedPos));
+                                        ResetStatistics(GetStringArrayFromEnum(StatisticCategories.UnifiedPos));
                                         break;
                                     default:
                                         throw new PosControlException(IDS_ERR_UNSUPPORTED_INPUT + "ResetStatistic", ErrorCode.Illegal); 
@@ -609,12 +609,12 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                                 {
                                     if (ValidateStringArrayForReset(statistics))
                                     {
-                                        foreach (string staticsarrymember in statistics)
+                                        foreach (string statisticsarraymember in statistics)
                                         {
-                                            if (!Common.resetDeviceStaticsInXML(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(staticsarrymember)))
+                                            if (!Common.resetDeviceStatisticsInXML(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(statisticsarraymember)))
                                             {
                                                 logDebugData("POSForNET :  PosControlException  " + ErrorCode.Failure);
-                                                throw new PosControlException(IDS_ERR_UNABLE_TO_RESET_STASTICS, ErrorCode.Failure);
+                                                throw new PosControlException(IDS_ERR_UNABLE_TO_RESET_STATISTICS, ErrorCode.Failure);
                                             }
                                         }
                                     }
@@ -662,7 +662,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 foreach(string member in statistics )
                 {
                    
-                    if(ValidateStaticsStringForUpdateReset(member))
+                    if(ValidateStatisticsStringForUpdateReset(member))
                     {
                         result = true;
                     }
@@ -701,12 +701,12 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                                 }
                                 else
                                 {
-                                    if(ValidateRetriveStaticsString(statistic.ToUpper()))
+                                    if(ValidateRetrieveStatisticsString(statistic.ToUpper()))
                                     {
-                                        string getSDKStatisticsValue = GetStaticsValue(GetStatisticsNameFromShortForm(statistic));
+                                        string getSDKStatisticsValue = GetStatisticsValue(GetStatisticsNameFromShortForm(statistic));
                                         // The configuration value is looked up by full name, so
                                         // "u_" and "U_GOODSCANCOUNT" read the same stored entry.
-                                        string sGetXMLStatisticsValue = Common.getDeviceStaticsFromXML(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(statistic));
+                                        string sGetXMLStatisticsValue = Common.getDeviceStatisticsFromXML(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(statistic));
                                         StringBuilder sBuilder = new StringBuilder();
                                         sBuilder.Append(Common.FormatXMLString(GetStatisticsNameFromShortForm(statistic), sGetXMLStatisticsValue, getSDKStatisticsValue, true));
                                         sBuilder.Replace(" &amp; ", " & ");
@@ -751,7 +751,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                         {
                             if (CapStatisticsReporting)
                             {
-                                return RetrieveStatistics(GetStringArryFromEnum(StatisticCategories.All));
+                                return RetrieveStatistics(GetStringArrayFromEnum(StatisticCategories.All));
                             }
                             else
                             {
@@ -789,11 +789,11 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                         switch (statistics)
                         {
                             case StatisticCategories.All:
-                                return RetrieveStatistics(GetStringArryFromEnum(StatisticCategories.All));
+                                return RetrieveStatistics(GetStringArrayFromEnum(StatisticCategories.All));
                             case StatisticCategories.Manufacturer:
-                                return RetrieveStatistics(GetStringArryFromEnum(StatisticCategories.Manufacturer));
+                                return RetrieveStatistics(GetStringArrayFromEnum(StatisticCategories.Manufacturer));
                             case StatisticCategories.UnifiedPos:
-                                return RetrieveStatistics(GetStringArryFromEnum(StatisticCategories.UnifiedPos));
+                                return RetrieveStatistics(GetStringArrayFromEnum(StatisticCategories.UnifiedPos));
                             default:
                                 throw new PosControlException(IDS_ERR_UNSUPPORTED_MSG + "ReteriveStatistics", ErrorCode.Illegal);
                         }
@@ -827,21 +827,21 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                             if (CapStatisticsReporting)
                             {
                                 logDebugData("POSForNET :  RetrieveStatistics entered ");
-                                string tempStaticsName="";
-                                foreach (string staticsname in statistics)
+                                string tempStatisticsName="";
+                                foreach (string statisticsname in statistics)
                                 {
-                                    // ValidateRetriveStaticsString never returns false: an unknown
+                                    // ValidateRetrieveStatisticsString never returns false: an unknown
                                     // name throws Illegal. So the else path that skips a name is
                                     // never taken, and one bad name fails the whole request.
-                                    if (ValidateRetriveStaticsString(staticsname.ToUpper()))
+                                    if (ValidateRetrieveStatisticsString(statisticsname.ToUpper()))
                                     {
-                                        if (tempStaticsName == "")
+                                        if (tempStatisticsName == "")
                                         {
-                                            tempStaticsName = GetStatisticsNameFromShortForm(staticsname.ToUpper());
+                                            tempStatisticsName = GetStatisticsNameFromShortForm(statisticsname.ToUpper());
                                         }
                                         else
                                         {
-                                          tempStaticsName = tempStaticsName +","+ GetStatisticsNameFromShortForm(staticsname.ToUpper());
+                                          tempStatisticsName = tempStatisticsName +","+ GetStatisticsNameFromShortForm(statisticsname.ToUpper());
                                         }
                                     }
                                 }
@@ -849,16 +849,16 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                                     // A null statistics array throws NullReferenceException in the
                                     // foreach above, not a PosControlException. An empty array
                                     // sends an empty name list to the driver.
-                                    string getSDKStatisticsValue = GetStaticsValue(tempStaticsName);
+                                    string getSDKStatisticsValue = GetStatisticsValue(tempStatisticsName);
                                     {
-                                        for (int statisitcscount = 0; statisitcscount < statistics.Length; statisitcscount++)
+                                        for (int statisticsIndex = 0; statisticsIndex < statistics.Length; statisticsIndex++)
                                         {
                                             string sGetXMLStatisticsValue = "";
-                                            sGetXMLStatisticsValue = Common.getDeviceStaticsFromXML(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(statistics[statisitcscount]));
+                                            sGetXMLStatisticsValue = Common.getDeviceStatisticsFromXML(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(statistics[statisticsIndex]));
                                             // Each pass feeds the previous result back in as
                                             // input, so the final string carries the stored values
                                             // for every name requested.
-                                            getSDKStatisticsValue = Common.FormatXMLString(GetStatisticsNameFromShortForm(statistics[statisitcscount]), sGetXMLStatisticsValue, getSDKStatisticsValue, false);
+                                            getSDKStatisticsValue = Common.FormatXMLString(GetStatisticsNameFromShortForm(statistics[statisticsIndex]), sGetXMLStatisticsValue, getSDKStatisticsValue, false);
                                         }
                                         logDebugData("POSForNET :  RetrieveStatistics exited ");
                                         {
@@ -897,13 +897,13 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             /// 4096-byte buffer as ASCII bytes, but the reply in the same buffer is decoded as
             /// UTF-16, up to the zero characters that fill the rest of the buffer.
             /// </summary>
-            internal string GetStaticsValue(string statics)
+            internal string GetStatisticsValue(string statistics)
             {
                 byte[] lpBuffer = new byte[4096];
-                byte[] StaticsBytearry = StrToByteArray(statics);
+                byte[] StatisticsByteArray = StrToByteArray(statistics);
                 // CopyTo throws ArgumentException if the ASCII names exceed 4096 bytes. With the
                 // two known names, "U_GOODSCANCOUNT,M_NOREADCOUNT" is 29 bytes.
-                StaticsBytearry.CopyTo(lpBuffer, 0);
+                StatisticsByteArray.CopyTo(lpBuffer, 0);
 
                 int iResult = ScannerRetrieveStatistics(lpBuffer);
                 // Only 0 counts as success here. Any other result is mapped to an ErrorCode and
@@ -926,13 +926,13 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             }
 
             /// <summary>
-            /// Accepts the same four names as ValidateStaticsStringForUpdateReset, but throws
+            /// Accepts the same four names as ValidateStatisticsStringForUpdateReset, but throws
             /// Illegal on an unknown name instead of returning false. A null name throws
             /// NullReferenceException.
             /// </summary>
-            internal bool ValidateRetriveStaticsString(string inputretrivestatics)
+            internal bool ValidateRetrieveStatisticsString(string inputretrievestatistics)
             {
-                switch (inputretrivestatics.ToUpper())
+                switch (inputretrievestatistics.ToUpper())
                 {
                     case "M_NOREADCOUNT":
                         return true;
@@ -953,11 +953,11 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             /// Returns false for null, empty or unknown names, and never throws. Callers decide
             /// which error code to raise.
             /// </summary>
-            internal bool ValidateStaticsStringForUpdateReset(string inputretrivestatics)
+            internal bool ValidateStatisticsStringForUpdateReset(string inputretrievestatistics)
             {
-                if ((inputretrivestatics != null) && (inputretrivestatics != "") )
+                if ((inputretrievestatistics != null) && (inputretrievestatistics != "") )
                 {
-                    switch (inputretrivestatics.ToUpper())
+                    switch (inputretrievestatistics.ToUpper())
                     {
                         case "M_NOREADCOUNT":
                             return true;
@@ -983,19 +983,16 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             /// Categories map to full names: All to both statistics, Manufacturer to M_NOREADCOUNT,
             /// and UnifiedPos to U_GOODSCANCOUNT. Any other value throws Illegal.
             /// </summary>
-            internal string[] GetStringArryFromEnum(StatisticCategories statisticscategory)
+            internal string[] GetStringArrayFromEnum(StatisticCategories statisticscategory)
             {
                 switch (statisticscategory)
                 { 
                     case StatisticCategories.All:
-                        string[] StaticsArryOfOther = { "U_GOODSCANCOUNT", "M_NOREADCOUNT" };
-                        return StaticsArryOfOther;
+                        return new string[] { "U_GOODSCANCOUNT", "M_NOREADCOUNT" };
                     case StatisticCategories.Manufacturer:
-                        string[] StaticsArryOfDiscard = { "M_NOREADCOUNT" };
-                        return StaticsArryOfDiscard;
+                        return new string[] { "M_NOREADCOUNT" };
                     case StatisticCategories.UnifiedPos:
-                        string[] StaticsArryOfDistributed = { "U_GOODSCANCOUNT" };
-                        return StaticsArryOfDistributed;
+                        return new string[] { "U_GOODSCANCOUNT" };
                     default:
                         throw new PosControlException(IDS_ERR_UNSUPPORTED_INPUT, ErrorCode.Illegal);
                    
@@ -1038,9 +1035,9 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                             if((CapStatisticsReporting) && (CapUpdateStatistics))
                             {
                                 logDebugData("POSForNET :  UpdateStatistics Entered ");
-                                if(ValidateStaticsStringForUpdateReset(name) && ValidateUpdateStaticsObject(value))
+                                if(ValidateStatisticsStringForUpdateReset(name) && ValidateUpdateStatisticsObject(value))
                                 {
-                                    Common.updateDeviceStaticsInXMLByApplication(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(name), long.Parse(value.ToString()));
+                                    Common.updateDeviceStatisticsInXMLByApplication(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(name), long.Parse(value.ToString()));
                                     
                                 }
                                 else
@@ -1086,10 +1083,10 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                                 logDebugData("POSForNET :  UpdateStatistics Entered ");
                                 if(ValidateStatisticsArray(statistics))
                                 {
-                                   foreach(Statistic staticsInfoFromPOS in statistics)
+                                   foreach(Statistic statisticsInfoFromPOS in statistics)
                                     {
                         
-                                       Common.updateDeviceStaticsInXMLByApplication(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(staticsInfoFromPOS.Name), long.Parse(staticsInfoFromPOS.Value.ToString()));
+                                       Common.updateDeviceStatisticsInXMLByApplication(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(statisticsInfoFromPOS.Name), long.Parse(statisticsInfoFromPOS.Value.ToString()));
                                     }
                                     logDebugData("POSForNET :  UpdateStatistics Performed ");
                                 }
@@ -1139,31 +1136,31 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                             if ((CapStatisticsReporting) && (CapUpdateStatistics))
                             {
                                 logDebugData("POSForNET :  UpdateStatistics Entered ");
-                                if (ValidateUpdateStaticsObject(value))
+                                if (ValidateUpdateStatisticsObject(value))
                                 {
-                                    string[] staticsStringArray;
+                                    string[] statisticsStringArray;
                                     switch (statistics)
                                     {
                                         case StatisticCategories.All:
-                                            staticsStringArray = GetStringArryFromEnum(StatisticCategories.All);
+                                            statisticsStringArray = GetStringArrayFromEnum(StatisticCategories.All);
                                             break;
                                         case StatisticCategories.Manufacturer:
-                                            staticsStringArray = GetStringArryFromEnum(StatisticCategories.Manufacturer);
+                                            statisticsStringArray = GetStringArrayFromEnum(StatisticCategories.Manufacturer);
                                             break;
                                         case StatisticCategories.UnifiedPos:
-                                            staticsStringArray = GetStringArryFromEnum(StatisticCategories.UnifiedPos);
+                                            statisticsStringArray = GetStringArrayFromEnum(StatisticCategories.UnifiedPos);
                                             break;
                                         default:
                                             throw new PosControlException(IDS_ERR_UNSUPPORTED_INPUT + "UpdateStatistics", ErrorCode.Extended, 280);
                                     }
                                     try
                                     {
-                                        if ((staticsStringArray != null))
+                                        if ((statisticsStringArray != null))
                                         {
-                                            foreach (string staticsstring in staticsStringArray)
+                                            foreach (string statisticsstring in statisticsStringArray)
                                             {
                        
-                                                Common.updateDeviceStaticsInXMLByApplication(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(staticsstring), long.Parse(value.ToString()));
+                                                Common.updateDeviceStatisticsInXMLByApplication(strLogicalname, "Scanner", GetStatisticsNameFromShortForm(statisticsstring), long.Parse(value.ToString()));
                                             }
                                         }
                                         logDebugData("POSForNET :  UpdateStatistics Performed ");
@@ -1216,20 +1213,20 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             /// Failures are logged and swallowed so that an exception never returns into native
             /// code.
             /// </summary>
-            public void updateStaticsCount(int StaticsType)
+            public void updateStatisticsCount(int StatisticsType)
             {
                 try
                 {
-                    switch (StaticsType)
+                    switch (StatisticsType)
                     {
                         case 1:
-                           Common.updateDeviceStaticsInXML(strLogicalname,"Scanner", "U_GOODSCANCOUNT");
+                           Common.updateDeviceStatisticsInXML(strLogicalname,"Scanner", "U_GOODSCANCOUNT");
                             break;
                         case 2:
-                            Common.updateDeviceStaticsInXML(strLogicalname, "Scanner", "M_NOREADCOUNT");
+                            Common.updateDeviceStatisticsInXML(strLogicalname, "Scanner", "M_NOREADCOUNT");
                             break;
                         case 3:
-                           Common.updateDeviceStaticsInXML(strLogicalname, "Scanner", "COMMONERRORCOUNT");
+                           Common.updateDeviceStatisticsInXML(strLogicalname, "Scanner", "COMMONERRORCOUNT");
                             break;
                     }
                  }
@@ -1240,7 +1237,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             }
 
 
-            public void UpdateStaticsNOREADCount(int StaticsVal)
+            public void UpdateStatisticsNOREADCount(int StatisticsVal)
             {
             }
            
@@ -1250,7 +1247,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             /// false. A null value throws NullReferenceException at ToString, which is reported as
             /// Illegal.
             /// </summary>
-            internal bool ValidateUpdateStaticsObject(object objVal)
+            internal bool ValidateUpdateStatisticsObject(object objVal)
             {
                 try
                 {
@@ -1298,9 +1295,9 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 bool result = false;
                 if ((statistics != null) && (statistics.Length > 0))
                 {    
-                    foreach (Statistic staticsInfo in statistics)
+                    foreach (Statistic statisticsInfo in statistics)
                     {
-                        if(ValidateStaticsStringForUpdateReset(staticsInfo.Name.ToString()) && ValidateUpdateStaticsObject(staticsInfo.Value))
+                        if(ValidateStatisticsStringForUpdateReset(statisticsInfo.Name.ToString()) && ValidateUpdateStatisticsObject(statisticsInfo.Value))
                         {
                             result = true;
                         }
@@ -1323,11 +1320,11 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             /// Returns an array sized to the category with every element at its default value. The
             /// value argument is not stored in it.
             /// </summary>
-            internal Statistic[] GetStaticsKeyValueArray(StatisticCategories StatisticsCategory, object value)
+            internal Statistic[] GetStatisticsKeyValueArray(StatisticCategories StatisticsCategory, object value)
             {
-                string[] StaticsStringArry = GetStringArryFromEnum(StatisticsCategory);
-                Statistic[] StaticsArray = new Statistic[StaticsStringArry.Length];
-                return StaticsArray;
+                string[] StatisticsStringArray = GetStringArrayFromEnum(StatisticsCategory);
+                Statistic[] StatisticsArray = new Statistic[StatisticsStringArray.Length];
+                return StatisticsArray;
             }
         #endregion Public Methods - Statistics
 
@@ -1356,7 +1353,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                         if (ScannerResolveCode.SetResultcode(result) == ErrorCode.Extended)
                         {
                             logDebugData("POSForNET :  PosControlException  " + IDS_POS_CONTROL_EXCEPTION_BAD_FIRMWARE_FILE + " " + ScannerResolveCode.SetResultcode(result));
-                            throw new PosControlException(IDS_ERR_UNABLE_TO_UPDATE_FIRMWARE + " " + IDS_POS_CONTROL_EXCEPTION_BAD_FIRMWARE_FILE, ScannerResolveCode.SetResultcode(result), ScannerGetPropertyNumber(7));
+                            throw new PosControlException(IDS_ERR_UNABLE_TO_UPDATE_FIRMWARE + " " + IDS_POS_CONTROL_EXCEPTION_BAD_FIRMWARE_FILE, ScannerResolveCode.SetResultcode(result), ScannerGetPropertyNumber(Common.PIDX_ResultCodeExtended));
                         }
                         logDebugData("POSForNET :  UpdateFirmware Exited ");
                     }
@@ -1424,7 +1421,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     switch (level)
                     {
                         case HealthCheckLevel.Interactive:
-                            result = ScannerCheckHealth(3);
+                            result = ScannerCheckHealth(Common.CH_INTERACTIVE);
                             if (ScannerResolveCode.SetResultcode(result) == ErrorCode.Success)
                             {
                                 logDebugData("POSForNET :  CheckHealth Performed ");
@@ -1437,7 +1434,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                             }
                            
                         case HealthCheckLevel.External:
-                            result = ScannerCheckHealth(2);
+                            result = ScannerCheckHealth(Common.CH_EXTERNAL);
                             if (ScannerResolveCode.SetResultcode(result) == ErrorCode.Success)
                             {
                                 logDebugData("POSForNET :  CheckHealth Performed ");
@@ -1450,7 +1447,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                             }
                           
                         case HealthCheckLevel.Internal:
-                            result = ScannerCheckHealth(1);
+                            result = ScannerCheckHealth(Common.CH_INTERNAL);
                             if (ScannerResolveCode.SetResultcode(result) == ErrorCode.Success)
                             {
                                 logDebugData("POSForNET :  CheckHealth Performed ");
@@ -1544,14 +1541,14 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     {
                         if ((deviceInfo.HardwarePath == DevicePath) && (deviceInfo.Type == deviceName) && (deviceInfo.LogicalNames.Length > 0))
                         {
-                            strLogicalname = deviceInfo.LogicalNames[0].ToString();
+                            strLogicalname = deviceInfo.LogicalNames[0];
                             break;                       
                         }
                     }
-                    Common myData =  new Common();
+                    Common common =  new Common();
                     
-                    string config = myData.GetDeviceSettingFromXML(strLogicalname,"Scanner");
-                    myData.GetSystemSettingFromXML();
+                    string config = common.GetDeviceSettingFromXML(strLogicalname,"Scanner");
+                    common.GetSystemSettingFromXML();
                     // The device settings are a comma-separated list whose positions are fixed: 0
                     // is the command timeout, 1 the infinite timeout, 2 autodetect, 3 the
                     // scan-data option and 4 the GS1 DataBar setting. With fewer than five
@@ -1566,20 +1563,20 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     sLogicalname.Append(strLogicalname);
 
                     StringBuilder sAutodetect = new StringBuilder();
-                    sAutodetect.Append(configSetting[2].ToString());
+                    sAutodetect.Append(configSetting[2]);
 
                     StringBuilder sInfinitetimeout = new StringBuilder();
-                    sInfinitetimeout.Append(configSetting[1].ToString());
+                    sInfinitetimeout.Append(configSetting[1]);
 
                     StringBuilder sCommandtimeout = new StringBuilder();
-                    sCommandtimeout.Append(configSetting[0].ToString());
+                    sCommandtimeout.Append(configSetting[0]);
 
                     StringBuilder sPortnumber =  new StringBuilder();
                     
                     // Any HID device path is given the fixed port name "HID1"; any other path is
                     // passed to the driver trimmed, as it is. The same value is also stored in
                     // Common.StrPortNumber for other code to read.
-                    if(DevicePath.ToString().Trim().Contains("HID#VID"))
+                    if(DevicePath.Trim().Contains("HID#VID"))
                     {    
                         sPortnumber.Append("HID1");
                         Common.StrPortNumber = "HID1";
@@ -1587,19 +1584,18 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     }
                     else
                     {
-                        sPortnumber.Append(DevicePath.ToString().Trim());
-                        Common.StrPortNumber = DevicePath.ToString().Trim();    
+                        sPortnumber.Append(DevicePath.Trim());
+                        Common.StrPortNumber = DevicePath.Trim();    
                     }
 
                     StringBuilder sScanDataOpt = new StringBuilder();
-                    sScanDataOpt.Append(configSetting[3].ToString());
+                    sScanDataOpt.Append(configSetting[3]);
                     
                     StringBuilder sGS1DataBar_L= new StringBuilder();
-                    sGS1DataBar_L.Append(configSetting[4].ToString());
+                    sGS1DataBar_L.Append(configSetting[4]);
                     
                    
                    Common.initializeDebugProperty();
-                   int result = 1;
                    // The driver is initialised with the logging and polling settings read from
                    // configuration just above. ScannerInit must run before any other call that
                    // logs, including the logDebugData call on the next line.
@@ -1614,10 +1610,10 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                    // not keep the delegate alive. If the garbage collector collected a delegate
                    // referenced only by a local, the next callback from the driver would jump into
                    // freed code.
-                   DataEventHandle = this.Testclss_DataEvent;
+                   DataEventHandle = this.Scanner_DataEvent;
                    Set_DataEventFP(DataEventHandle);
                    
-                   StatusUpdate = this.Testclss_StatusUpdateEvent;
+                   StatusUpdate = this.Scanner_StatusUpdateEvent;
                    Set_StatusEventFP(StatusUpdate);
                    
                    ErrorEventHandle = this.Scanner_ErrorEvent;
@@ -1626,12 +1622,12 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                    HandleDirectIOEvent = this.OnDirectIOEvent;
                    Set_DirectIOFP(HandleDirectIOEvent);
                    
-                   tempStatisticsPointer = this.updateStaticsCount;
+                   tempStatisticsPointer = this.updateStatisticsCount;
                    Set_UpdateStatisticsFP(tempStatisticsPointer);
                                       
                    // The callbacks are registered before the service is opened, so events raised
                    // while the device opens already reach this object.
-                   result = ScannerOpenService(sLogicalname, sAutodetect, sPortnumber, sInfinitetimeout, sCommandtimeout, sScanDataOpt,sGS1DataBar_L);
+                   int result = ScannerOpenService(sLogicalname, sAutodetect, sPortnumber, sInfinitetimeout, sCommandtimeout, sScanDataOpt,sGS1DataBar_L);
                    
                    // The cached scan values are reset, and isdeviceopened is set, only when the
                    // driver reports success. Until isdeviceopened is true, State stays Closed and
@@ -1671,7 +1667,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 get
                 {
                     logDebugData("POSForNET :  Scan Data Entered ");
-                    IntPtr scanData = ScannerGetPropertyString(1010001);
+                    IntPtr scanData = ScannerGetPropertyString(Common.PIDXScan_ScanData);
                     if (scanData != IntPtr.Zero)
                     {
                         scandata = Marshal.PtrToStringBSTR(scanData);
@@ -1786,7 +1782,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 get
                 {
                     logDebugData("POSForNET :  Scan Data Label Entered ");
-                    IntPtr scanDataLabel = ScannerGetPropertyString(1010002);
+                    IntPtr scanDataLabel = ScannerGetPropertyString(Common.PIDXScan_ScanDataLabel);
                     if (scanDataLabel != IntPtr.Zero)
                     {
                         dataLabel = Marshal.PtrToStringBSTR(scanDataLabel);
@@ -1810,7 +1806,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 get
                 {
                     logDebugData("POSForNET :  ScanDataType Get Performed ");
-                    int ScanDataType = ScannerGetPropertyNumber(10002);
+                    int ScanDataType = ScannerGetPropertyNumber(Common.PIDXScan_ScanDataType);
                     symbology = ScannerResolveCode.GetScanDataType4Net(ScanDataType.ToString());
                     logDebugData("POSForNET :  Scan Data Type Exited ");
                     return symbology;
@@ -1830,8 +1826,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     {
                         if (isdeviceopened == true)
                         {
-                            int result = -1;
-                            result = ScannerGetPropertyNumber(9);
+                            int result = ScannerGetPropertyNumber(Common.PIDX_State);
                             return ScannerResolveCode.SetState(result);
                         }
                         return ControlState.Closed;
@@ -1859,7 +1854,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 get
                 {
                     logDebugData("POSForNET :  Power state Entered ");
-                    return ScannerResolveCode.SetPowerState(ScannerGetPropertyNumber(14));
+                    return ScannerResolveCode.SetPowerState(ScannerGetPropertyNumber(Common.PIDX_PowerState));
                 }
             }
 
@@ -1874,7 +1869,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     if (!isClosed())
                     {
                         logDebugData("POSForNET :  Power Notify Get Entered ");
-                        int result = ScannerGetPropertyNumber(13);
+                        int result = ScannerGetPropertyNumber(Common.PIDX_PowerNotify);
                         logDebugData("POSForNET :  Power Notify Get Exited ");
                         return ScannerResolveCode.SetPowerNotify(result); 
                     }
@@ -1889,7 +1884,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                          if(!isClosed())
                          {
                             logDebugData("POSForNET :  Power Notify Set Entered ");
-                            int result = ScannerSetPropertyNumber(13, Convert.ToInt32(value));
+                            int result = ScannerSetPropertyNumber(Common.PIDX_PowerNotify, Convert.ToInt32(value));
                             if (ScannerResolveCode.SetResultcode(result) != ErrorCode.Success)
                             {
                                 logDebugData("POSForNET :  PosControlException  " + ScannerResolveCode.SetResultcode(result));
@@ -1912,7 +1907,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     if (!isClosed())
                     {
                         logDebugData("POSForNET :  Device description Entered");
-                        IntPtr result = ScannerGetPropertyString(1000002);
+                        IntPtr result = ScannerGetPropertyString(Common.PIDX_DeviceDescription);
                         logDebugData("POSForNET :  Device description Exited");
                         return Marshal.PtrToStringBSTR(result);
                     }
@@ -1930,7 +1925,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     if (!isClosed())
                     {
                     logDebugData("POSForNET :  Device Name Entered");
-                    IntPtr result = ScannerGetPropertyString(1000003);
+                    IntPtr result = ScannerGetPropertyString(Common.PIDX_DeviceName);
                     logDebugData("POSForNET :  Device Name Fetched");
                     return Marshal.PtrToStringBSTR(result);
                     }
@@ -1997,7 +1992,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     if (!isClosed())
                     {
                         logDebugData("POSForNET :  Autodisable Get Performed");
-                        return Convert.ToBoolean(ScannerGetPropertyNumber(10));
+                        return Convert.ToBoolean(ScannerGetPropertyNumber(Common.PIDX_AutoDisable));
                     }
                     else
                     {
@@ -2009,7 +2004,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     if (!isClosed())
                     {
                         logDebugData("POSForNET :  Autodisable Set Entered");
-                        int result = ScannerSetPropertyNumber(10, Convert.ToInt32(value));
+                        int result = ScannerSetPropertyNumber(Common.PIDX_AutoDisable, Convert.ToInt32(value));
                         if (ScannerResolveCode.SetResultcode(result) != ErrorCode.Success)
                         {
                             logDebugData("POSForNET :  PosControlException  " + ScannerResolveCode.SetResultcode(result));
@@ -2031,7 +2026,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     if (!isClosed())
                     {
                       logDebugData("POSForNET :  FreezeEvents Get Entered");
-                      return Convert.ToBoolean(ScannerGetPropertyNumber(4));
+                      return Convert.ToBoolean(ScannerGetPropertyNumber(Common.PIDX_FreezeEvents));
                     }
                     else
                     {
@@ -2043,7 +2038,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     if (!isClosed())
                     {
                     logDebugData("POSForNET :  FreezeEvents Set Entered");
-                    int result = ScannerSetPropertyNumber(4, Convert.ToInt32(value));
+                    int result = ScannerSetPropertyNumber(Common.PIDX_FreezeEvents, Convert.ToInt32(value));
                     if (ScannerResolveCode.SetResultcode(result) != ErrorCode.Success)
                     {
                         logDebugData("POSForNET :  PosControlException  " + ScannerResolveCode.SetResultcode(result));
@@ -2126,7 +2121,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 get
                 {
                     logDebugData("POSForNET :  Claimed Entered ");
-                    return Convert.ToBoolean(ScannerGetPropertyNumber(1));
+                    return Convert.ToBoolean(ScannerGetPropertyNumber(Common.PIDX_Claimed));
                 }
             }
 
@@ -2187,11 +2182,10 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             /// ScanDataLabel or ScanDataType during DataEvent see this scan's values. The int
             /// argument is not used; the event always carries status 1.
             /// </summary>
-            public void Testclss_DataEvent(int data)
+            public void Scanner_DataEvent(int data)
             {
-                int SymboleCode = 0;
                 logDebugData("POSForNET :  Data Event Fired ");
-                IntPtr scanData = ScannerGetPropertyString(1010001);
+                IntPtr scanData = ScannerGetPropertyString(Common.PIDXScan_ScanData);
                 if (scanData != IntPtr.Zero)
                 {
                     scandata = Marshal.PtrToStringBSTR(scanData);
@@ -2201,7 +2195,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                     scandata = IDS_ERR_INITIALIZE;
                 }
 
-                scanData = ScannerGetPropertyString(1010002);
+                scanData = ScannerGetPropertyString(Common.PIDXScan_ScanDataLabel);
                 if (scanData != IntPtr.Zero)
                 {
                     dataLabel = Marshal.PtrToStringBSTR(scanData);
@@ -2210,8 +2204,8 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 {
                     dataLabel = IDS_ERR_INITIALIZE;
                 }
-                SymboleCode = ScannerGetPropertyNumber(10002);
-		        symbology = ScannerResolveCode.GetScanDataType4Net(SymboleCode.ToString());
+                int symbologyCode = ScannerGetPropertyNumber(Common.PIDXScan_ScanDataType);
+		        symbology = ScannerResolveCode.GetScanDataType4Net(symbologyCode.ToString());
               
                 object[] objArray;
                 objArray = new object[2];
@@ -2301,7 +2295,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
                 {
                     if (!isClosed())
                     {
-                        return ScannerGetPropertyNumber(12);
+                        return ScannerGetPropertyNumber(Common.PIDX_DataCount);
                     }
                     else
                     {
@@ -2317,7 +2311,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             /// status is passed on to the application: a five-second wait, release, closed-state
             /// reset, a new claim, and a reset of the input properties.
             /// </summary>
-            public void Testclss_StatusUpdateEvent(int progress)
+            public void Scanner_StatusUpdateEvent(int progress)
             {
                 logDebugData("POSForNET :   Status Update Entered ");
                 object[] objArray;

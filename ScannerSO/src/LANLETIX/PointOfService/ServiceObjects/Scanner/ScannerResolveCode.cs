@@ -29,7 +29,7 @@ namespace LANLETIX.PointOfService.ServiceObjects.Scanner
             return Resolve(powerNotify, PowerNotification.Disabled);
         }
 
-        public static PowerReporting SetPowereporting(int powerReporting)
+        public static PowerReporting SetPowerReporting(int powerReporting)
         {
             return Resolve(powerReporting, PowerReporting.None);
         }
