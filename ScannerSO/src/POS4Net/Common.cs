@@ -334,13 +334,13 @@ namespace POS4Net
                 //If the devicename and type exist then read the tags particular to that device
                 foreach (XmlNode node in SoList)
                 {
-                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString().ToUpper().Trim() == devicetypes.ToUpper().Trim() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString().ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString().ToUpper().Trim() == strsoname.Trim().ToUpper())
+                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToUpper().Trim() == devicetypes.ToUpper().Trim() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToUpper().Trim() == strsoname.Trim().ToUpper())
                     {
                         //Reading the Timeout Value
                         if (node[IDS_TAG_TIMEOUT] != null)
                         {
-                            strret = node[IDS_TAG_TIMEOUT].InnerText.ToString();
-                            StrCommandTimeOut = node[IDS_TAG_TIMEOUT].InnerText.ToString();
+                            strret = node[IDS_TAG_TIMEOUT].InnerText;
+                            StrCommandTimeOut = node[IDS_TAG_TIMEOUT].InnerText;
                         }
                         else
                         {
@@ -352,8 +352,8 @@ namespace POS4Net
                          //Reading the Infiniteimeout Value
                         if (node[IDS_TAG_INFINITETIMEOUT] != null)
                         {
-                            strret = strret + "," + node[IDS_TAG_INFINITETIMEOUT].InnerText.ToString();
-                            StrInfiniteTimeOut = node[IDS_TAG_INFINITETIMEOUT].InnerText.ToString();
+                            strret = strret + "," + node[IDS_TAG_INFINITETIMEOUT].InnerText;
+                            StrInfiniteTimeOut = node[IDS_TAG_INFINITETIMEOUT].InnerText;
                         }
                         else
                         {
@@ -364,24 +364,24 @@ namespace POS4Net
                         //Reading the AutoDetect  Value
                         if (node[IDS_TAG_AUTODETECT] != null)
                         {
-                            strret = strret + "," + node[IDS_TAG_AUTODETECT].InnerText.ToString();
-                            StrAutoDetect = node[IDS_TAG_AUTODETECT].InnerText.ToString();
+                            strret = strret + "," + node[IDS_TAG_AUTODETECT].InnerText;
+                            StrAutoDetect = node[IDS_TAG_AUTODETECT].InnerText;
                         }
                         else
                         {
-                            strret = strret + "," + "True";
+                            strret = strret + "," + IDS_TAG_AUTODETECT_DEFAULT_VALUE;
                             StrAutoDetect = IDS_TAG_AUTODETECT_DEFAULT_VALUE;
                             createDeviceTags(devicenames, devicetypes, IDS_TAG_AUTODETECT, IDS_TAG_AUTODETECT_DEFAULT_VALUE);
                         }
                         //Reading the Scan Data Option value
                         if (node[IDS_TAG_SCANDATAOPT] != null)
                         {
-                            if (Int32.TryParse(node[IDS_TAG_SCANDATAOPT].InnerText.ToString().Trim(), out iScanDataOption))
+                            if (Int32.TryParse(node[IDS_TAG_SCANDATAOPT].InnerText.Trim(), out iScanDataOption))
                             {
                                 if (iScanDataOption > 0)
                                 {
-                                    strret = strret + "," + (node[IDS_TAG_SCANDATAOPT].InnerText.ToString().Trim()).ToString();
-                                    StrScanDataOpt = node[IDS_TAG_SCANDATAOPT].InnerText.ToString().Trim();
+                                    strret = strret + "," + node[IDS_TAG_SCANDATAOPT].InnerText.Trim();
+                                    StrScanDataOpt = node[IDS_TAG_SCANDATAOPT].InnerText.Trim();
                                 }
                                 else
                                 {
@@ -407,7 +407,7 @@ namespace POS4Net
                         //Reading the Claim Timeout Value
                         if (node[IDS_TAG_DEFAULT_CLAIM_TIMEOUT] != null)
                         {
-                            if (Int32.TryParse(node[IDS_TAG_DEFAULT_CLAIM_TIMEOUT].InnerText.ToString().Trim(), out DefaultClaimTimeOut))
+                            if (Int32.TryParse(node[IDS_TAG_DEFAULT_CLAIM_TIMEOUT].InnerText.Trim(), out DefaultClaimTimeOut))
                             {
                                 if (DefaultClaimTimeOut > 0)
                                 {
@@ -431,12 +431,12 @@ namespace POS4Net
                         //Reading the GS1 DATABAR_LTD value
                         if (node[IDS_TAG_GS1DATABAR_LTD] != null)
                         {
-                            if (Int32.TryParse(node[IDS_TAG_GS1DATABAR_LTD].InnerText.ToString().Trim(), out iGs1DataBar_L))
+                            if (Int32.TryParse(node[IDS_TAG_GS1DATABAR_LTD].InnerText.Trim(), out iGs1DataBar_L))
                             {
                                 if (iGs1DataBar_L > 0)
                                 {
-                                    strret = strret + "," + (node[IDS_TAG_GS1DATABAR_LTD].InnerText.ToString().Trim()).ToString();
-                                    StrGs1DataBar_L = node[IDS_TAG_GS1DATABAR_LTD].InnerText.ToString().Trim();
+                                    strret = strret + "," + node[IDS_TAG_GS1DATABAR_LTD].InnerText.Trim();
+                                    StrGs1DataBar_L = node[IDS_TAG_GS1DATABAR_LTD].InnerText.Trim();
                                 }
                                 else
                                 {
@@ -462,7 +462,7 @@ namespace POS4Net
                 }
                 if (strret == "")
                 {
-                    strret = "10000" + "," + IDS_TAG_INFINITETIMEOUT_DEFAULT_VALUE + "," + "True" + "," + "0" + ",0";
+                    strret = IDS_TAG_TIMEOUT_DEFAULT_VALUE + "," + IDS_TAG_INFINITETIMEOUT_DEFAULT_VALUE + "," + IDS_TAG_AUTODETECT_DEFAULT_VALUE + "," + IDS_TAG_SCANDATAOPT_DEFAULT_VALUE + "," + IDS_TAG_GS1DATABAR_LTD_DEFAULT_VALUE;
                     createDebugNode();
                     creatingDeviceNode(devicenames, devicetypes);
                     createDeviceTags(devicenames, devicetypes, IDS_TAG_TIMEOUT, IDS_TAG_TIMEOUT_DEFAULT_VALUE);
@@ -540,8 +540,8 @@ namespace POS4Net
                     //Reading the device poll frequency value
                     if (node[IDS_TAG_DEVICE_POLL_FREQUENCY] != null)
                     {
-                        strret = node[IDS_TAG_DEVICE_POLL_FREQUENCY].InnerText.ToString();
-                        strDevicePollFrequency = node[IDS_TAG_DEVICE_POLL_FREQUENCY].InnerText.ToString();
+                        strret = node[IDS_TAG_DEVICE_POLL_FREQUENCY].InnerText;
+                        strDevicePollFrequency = node[IDS_TAG_DEVICE_POLL_FREQUENCY].InnerText;
                     }
                     else
                     {
@@ -644,10 +644,10 @@ namespace POS4Net
                 sw.Close();
                 fs.Close();
 
-                FileInfo fix = new FileInfo(filepath);
-                FileSecurity fsx = fix.GetAccessControl();
-                fsx.AddAccessRule(new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow));
-                fix.SetAccessControl(fsx);
+                FileInfo fileInfo = new FileInfo(filepath);
+                FileSecurity fileSecurity = fileInfo.GetAccessControl();
+                fileSecurity.AddAccessRule(new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, AccessControlType.Allow));
+                fileInfo.SetAccessControl(fileSecurity);
                 
                 return true;
 
@@ -722,14 +722,14 @@ namespace POS4Net
                 //If the devicename and type exist then read the tags particular to that device
                 foreach (XmlNode node in SoList)
                 {
-                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString().Trim().ToUpper() == devicetypes.ToUpper().Trim() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString().ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString().ToUpper().Trim() == strsoname.Trim().ToUpper())
+                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.Trim().ToUpper() == devicetypes.ToUpper().Trim() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToUpper().Trim() == strsoname.Trim().ToUpper())
                     {
                         //Reading the statisticscommand Value
                         foreach (XmlNode childnode in node.ChildNodes)
                         {
                             if (childnode.Name.Trim().ToUpper() == statisticsname.Trim().ToUpper())
                             {
-                                strret = childnode.InnerText.ToString();
+                                strret = childnode.InnerText;
                                 break;
                             }
                         }
@@ -792,7 +792,7 @@ namespace POS4Net
                 //If the devicename and type exist then read the tags particular to that device
                 foreach (XmlNode node in SoList)
                 {
-                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString().Trim().ToUpper() == devicetypes.Trim().ToUpper() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString().ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString().Trim().ToUpper() == strsoname.Trim().ToUpper())
+                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.Trim().ToUpper() == devicetypes.Trim().ToUpper() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.Trim().ToUpper() == strsoname.Trim().ToUpper())
                     {
                         isdevicepresent = true;
                         if (node[statisticsname.ToUpper()] != null)
@@ -872,7 +872,7 @@ namespace POS4Net
                 //If the devicename and type exist then read the tags particular to that device
                 foreach (XmlNode node in SoList)
                 {
-                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString().Trim().ToUpper() == devicetypes.Trim().ToUpper() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString().ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString().Trim().ToUpper() == strsoname.Trim().ToUpper())
+                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.Trim().ToUpper() == devicetypes.Trim().ToUpper() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.Trim().ToUpper() == strsoname.Trim().ToUpper())
                     {
                         isdevicepresent = true;
 
@@ -966,7 +966,7 @@ namespace POS4Net
                 isdevicepresent = false;
                 foreach (XmlNode node in SoList)
                 {
-                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString().Trim().ToUpper() == devicetypes.ToUpper().Trim() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString().ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString().Trim().ToUpper() == strsoname.ToUpper())
+                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.Trim().ToUpper() == devicetypes.ToUpper().Trim() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.Trim().ToUpper() == strsoname.ToUpper())
                     {
                         isdevicepresent = true;
                         if (node[statisticsname.ToUpper()] != null)
@@ -1034,7 +1034,7 @@ namespace POS4Net
                 SoList = doc.SelectNodes("//" + IDS_NODE_NAME_SERVICEOBJECT);
                 foreach (XmlNode node in SoList)
                 {
-                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString() == devicetypes && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString() == devicenames && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString() == strsoname)
+                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value == devicetypes && node.Attributes[IDS_ATTRIBUTE_NAME].Value == devicenames && node.Attributes[IDS_ATTRIBUTE_SONAME].Value == strsoname)
                     {
                         node.ParentNode.RemoveChild(node);
                     }
@@ -1191,7 +1191,7 @@ namespace POS4Net
                 bool isstatisticsParameterpresent = false;
                 foreach (XmlNode node in SoList)
                 {
-                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString() == devicetypes && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString() == devicenames && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString() == strsoname)
+                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value == devicetypes && node.Attributes[IDS_ATTRIBUTE_NAME].Value == devicenames && node.Attributes[IDS_ATTRIBUTE_SONAME].Value == strsoname)
                     {
                         foreach (XmlNode childnode in node.ChildNodes)
                         {
@@ -1278,7 +1278,7 @@ namespace POS4Net
                 
                 foreach (XmlNode node in SoList)
                 {
-                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString().Trim().ToUpper() == devicetypes.Trim().ToUpper() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString().ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString().Trim().ToUpper() == strsoname.Trim().ToUpper())
+                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.Trim().ToUpper() == devicetypes.Trim().ToUpper() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.Trim().ToUpper() == strsoname.Trim().ToUpper())
                     {
                         foreach (XmlNode nodes in node.ChildNodes)
                         {
@@ -1586,7 +1586,7 @@ namespace POS4Net
                 //If the devicename and type exist then read the tags particular to that device
                 foreach (XmlNode node in SoList)
                 {
-                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString().Trim().ToUpper() == devicetypes.Trim().ToUpper() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString().ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString().Trim().ToUpper() == strsoname.Trim().ToUpper())
+                    if (node.Attributes[IDS_ATTRIBUTE_TYPE].Value.Trim().ToUpper() == devicetypes.Trim().ToUpper() && node.Attributes[IDS_ATTRIBUTE_NAME].Value.ToUpper() == devicenames.ToUpper() && node.Attributes[IDS_ATTRIBUTE_SONAME].Value.Trim().ToUpper() == strsoname.Trim().ToUpper())
                     {
                         isdevicepresent = true;
 
@@ -1676,7 +1676,7 @@ namespace POS4Net
                 {
                     if (debugtag[IDS_TAG_DEBUGTYPE] != null)
                     {
-                        Common.DebugType = debugtag[IDS_TAG_DEBUGTYPE].InnerText.ToString();
+                        Common.DebugType = debugtag[IDS_TAG_DEBUGTYPE].InnerText;
                     }
                     else
                     {
@@ -1685,7 +1685,7 @@ namespace POS4Net
 
                     if (debugtag[IDS_TAG_LOGFILE] != null)
                     {
-                        Common.LogFile = debugtag[IDS_TAG_LOGFILE].InnerText.ToString();
+                        Common.LogFile = debugtag[IDS_TAG_LOGFILE].InnerText;
                     }
                     else
                     {
@@ -1721,7 +1721,7 @@ namespace POS4Net
 
                     if (debugtag[IDS_TAG_FWDEBUGFILE] != null)
                     {
-                        Common.FWDebugFile = debugtag[IDS_TAG_FWDEBUGFILE].InnerText.ToString();
+                        Common.FWDebugFile = debugtag[IDS_TAG_FWDEBUGFILE].InnerText;
                     }
                     else
                     {
@@ -1730,7 +1730,7 @@ namespace POS4Net
 
                     if (debugtag[IDS_TAG_FWPROTOCOLFILE] != null)
                     {
-                        Common.FWProtocolFile = debugtag[IDS_TAG_FWPROTOCOLFILE].InnerText.ToString();
+                        Common.FWProtocolFile = debugtag[IDS_TAG_FWPROTOCOLFILE].InnerText;
                     }
                     else
                     {
