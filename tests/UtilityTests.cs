@@ -223,7 +223,7 @@ namespace ScannerTests
                     device.Scan("FIRST");
                     Assert.True(Device.WaitFor(() => form.txtOutput.Text.Contains("ScanData  :  FIRST")));
                     device.Scan("QUEUED");
-                    Ui.Click(form, "byClearInput");
+                    Ui.Click(form, "btClearInput");
                     Assert.Contains("ClearInput : Successful", form.txtOutput.Text);
                     Ui.Set(form, "DataEventEnabled", "True");
                     Ui.Click(form, "btClearInputProp");
@@ -341,10 +341,10 @@ namespace ScannerTests
                     Ui.Set(form, "DeviceEnabled", "True");
                     foreach (string item in new[] { "GetBMPImageMenuItem", "GetJPEGImageMenuItem", "GetTIFFBINImageMenuItem", "GetTIFFGRAYImageMenuItem" })
                     {
-                        form.PbImagePriview.Image = null;
+                        form.PbImagePreview.Image = null;
                         Ui.Click(form, item);
                         Assert.EndsWith("IMAGE : Successful", form.txtOutput.Text.Split('\n')[0].Trim());
-                        Assert.Equal(64, form.PbImagePriview.Image.Width);
+                        Assert.Equal(64, form.PbImagePreview.Image.Width);
                     }
                     string title = Ui.AnswerModal(() => Ui.Click(form, "btnFullScreen"), modal => modal.Text);
                     Assert.Equal("Image Preview", title);

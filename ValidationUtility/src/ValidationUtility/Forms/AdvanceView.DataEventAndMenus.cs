@@ -15,7 +15,7 @@ namespace ValidationUtility.Forms
         /// </summary>
         /// <param name="sender">indicates Object</param>
         /// <param name="e">indicates Event</param>
-        private void byClearInput_Click(object sender, EventArgs e)
+        private void btClearInput_Click(object sender, EventArgs e)
         {
             // Every branch below writes its result above the existing log text, so the newest
             // entry always appears at the top of txtOutput.
@@ -55,7 +55,7 @@ namespace ValidationUtility.Forms
                 ClearTextForFirstTimeLoading();
                 // appendLog's return value picks the message, so the user can tell whether the
                 // details reached the log.
-                if (Common.appendLog(ex.Message + ex.StackTrace + "@@ byClearInput_Click @@ AdvanceView"))
+                if (Common.appendLog(ex.Message + ex.StackTrace + "@@ btClearInput_Click @@ AdvanceView"))
                 {
                     txtOutput.Text = "ClearInput : " + Common.ERR_GEN_EXCEPTION + Environment.NewLine + Environment.NewLine + txtOutput.Text;
                 }
@@ -827,10 +827,10 @@ namespace ValidationUtility.Forms
             try
             {
                 // Without a preview image there is nothing to enlarge, so the click does nothing.
-                if (PbImagePriview.Image != null)
+                if (PbImagePreview.Image != null)
                 {
                     // The same Image object from the preview is passed to the full-screen form.
-                    ShowImage fullPicture = new ShowImage(PbImagePriview.Image);
+                    ShowImage fullPicture = new ShowImage(PbImagePreview.Image);
                     fullPicture.ShowDialog();
                 }
             }

@@ -35,8 +35,8 @@ namespace ValidationUtility.Forms
             pnlMain = new Panel();
             btnFullScreen = new Button();
             btnSaveFile = new Button();
-            lblImagePriview = new Label();
-            PbImagePriview = new PictureBox();
+            lblImagePreview = new Label();
+            PbImagePreview = new PictureBox();
             txtOutput = new TextBox();
             btClearOutputLog = new Button();
             btGetAllProp = new Button();
@@ -93,7 +93,7 @@ namespace ValidationUtility.Forms
             lblDeviceInformation = new Label();
             lsDeviceInfo = new ListBox();
             btClearInputProp = new Button();
-            byClearInput = new Button();
+            btClearInput = new Button();
             btClearOutput = new Button();
             btClose = new Button();
             btRelease = new Button();
@@ -110,7 +110,7 @@ namespace ValidationUtility.Forms
             lblDataCount = new Label();
             menuStrip1.SuspendLayout();
             pnlMain.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize) PbImagePriview).BeginInit();
+            ((System.ComponentModel.ISupportInitialize) PbImagePreview).BeginInit();
             gbMainBox.SuspendLayout();
             pnlDeviceSpecific.SuspendLayout();
             statusStrip1.SuspendLayout();
@@ -262,7 +262,7 @@ namespace ValidationUtility.Forms
             MenuBasicView.ShortcutKeys = (Keys.B | Keys.Alt);
             MenuBasicView.Size = new Size(215, 22);
             MenuBasicView.Text = "&Basic View";
-            MenuBasicView.Click += basicViewToolStripMenuItem_Click;
+            MenuBasicView.Click += MenuBasicView_Click;
             // 
             // MenuConfigUtility
             // 
@@ -304,8 +304,8 @@ namespace ValidationUtility.Forms
             pnlMain.BorderStyle = BorderStyle.FixedSingle;
             pnlMain.Controls.Add(btnFullScreen);
             pnlMain.Controls.Add(btnSaveFile);
-            pnlMain.Controls.Add(lblImagePriview);
-            pnlMain.Controls.Add(PbImagePriview);
+            pnlMain.Controls.Add(lblImagePreview);
+            pnlMain.Controls.Add(PbImagePreview);
             pnlMain.Controls.Add(txtOutput);
             pnlMain.Controls.Add(btClearOutputLog);
             pnlMain.Controls.Add(btGetAllProp);
@@ -337,32 +337,32 @@ namespace ValidationUtility.Forms
             btnSaveFile.UseVisualStyleBackColor = true;
             btnSaveFile.Click += btnSaveFile_Click;
             // 
-            // lblImagePriview
+            // lblImagePreview
             // 
-            lblImagePriview.AutoSize = true;
-            lblImagePriview.BackColor = Color.WhiteSmoke;
-            lblImagePriview.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            lblImagePriview.ForeColor = Color.FromArgb(64, 64, 64);
-            lblImagePriview.Location = new Point(670, 538);
-            lblImagePriview.Name = "lblImagePriview";
-            lblImagePriview.Size = new Size(88, 15);
-            lblImagePriview.TabIndex = 15;
-            lblImagePriview.Text = "Image Preview";
-            lblImagePriview.Click += lblImagePriview_Click;
+            lblImagePreview.AutoSize = true;
+            lblImagePreview.BackColor = Color.WhiteSmoke;
+            lblImagePreview.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            lblImagePreview.ForeColor = Color.FromArgb(64, 64, 64);
+            lblImagePreview.Location = new Point(670, 538);
+            lblImagePreview.Name = "lblImagePreview";
+            lblImagePreview.Size = new Size(88, 15);
+            lblImagePreview.TabIndex = 15;
+            lblImagePreview.Text = "Image Preview";
+            lblImagePreview.Click += lblImagePreview_Click;
             // 
-            // PbImagePriview
+            // PbImagePreview
             // 
-            PbImagePriview.BackColor = Color.WhiteSmoke;
-            PbImagePriview.BackgroundImageLayout = ImageLayout.Center;
-            PbImagePriview.BorderStyle = BorderStyle.FixedSingle;
-            PbImagePriview.Location = new Point(648, 464);
-            PbImagePriview.Name = "PbImagePriview";
-            PbImagePriview.Size = new Size(136, 152);
-            PbImagePriview.SizeMode = PictureBoxSizeMode.StretchImage;
-            PbImagePriview.TabIndex = 14;
-            PbImagePriview.TabStop = false;
-            PbImagePriview.DoubleClick += PbImagePriview_DoubleClick;
-            PbImagePriview.Click += PbImagePriview_Click;
+            PbImagePreview.BackColor = Color.WhiteSmoke;
+            PbImagePreview.BackgroundImageLayout = ImageLayout.Center;
+            PbImagePreview.BorderStyle = BorderStyle.FixedSingle;
+            PbImagePreview.Location = new Point(648, 464);
+            PbImagePreview.Name = "PbImagePreview";
+            PbImagePreview.Size = new Size(136, 152);
+            PbImagePreview.SizeMode = PictureBoxSizeMode.StretchImage;
+            PbImagePreview.TabIndex = 14;
+            PbImagePreview.TabStop = false;
+            PbImagePreview.DoubleClick += PbImagePreview_DoubleClick;
+            PbImagePreview.Click += PbImagePreview_Click;
             // 
             // txtOutput
             // 
@@ -939,7 +939,7 @@ namespace ValidationUtility.Forms
             pnlLeft.Controls.Add(lblDeviceInformation);
             pnlLeft.Controls.Add(lsDeviceInfo);
             pnlLeft.Controls.Add(btClearInputProp);
-            pnlLeft.Controls.Add(byClearInput);
+            pnlLeft.Controls.Add(btClearInput);
             pnlLeft.Controls.Add(btClearOutput);
             pnlLeft.Controls.Add(btClose);
             pnlLeft.Controls.Add(btRelease);
@@ -1029,15 +1029,15 @@ namespace ValidationUtility.Forms
             btClearInputProp.UseVisualStyleBackColor = true;
             btClearInputProp.Click += btClearInputProp_Click;
             // 
-            // byClearInput
+            // btClearInput
             // 
-            byClearInput.Location = new Point(8, 261);
-            byClearInput.Name = "byClearInput";
-            byClearInput.Size = new Size(143, 21);
-            byClearInput.TabIndex = 8;
-            byClearInput.Text = "ClearInput";
-            byClearInput.UseVisualStyleBackColor = true;
-            byClearInput.Click += byClearInput_Click;
+            btClearInput.Location = new Point(8, 261);
+            btClearInput.Name = "btClearInput";
+            btClearInput.Size = new Size(143, 21);
+            btClearInput.TabIndex = 8;
+            btClearInput.Text = "ClearInput";
+            btClearInput.UseVisualStyleBackColor = true;
+            btClearInput.Click += btClearInput_Click;
             // 
             // btClearOutput
             // 
@@ -1205,7 +1205,7 @@ namespace ValidationUtility.Forms
             menuStrip1.PerformLayout();
             pnlMain.ResumeLayout(false);
             pnlMain.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize) PbImagePriview).EndInit();
+            ((System.ComponentModel.ISupportInitialize) PbImagePreview).EndInit();
             gbMainBox.ResumeLayout(false);
             gbMainBox.PerformLayout();
             pnlDeviceSpecific.ResumeLayout(false);

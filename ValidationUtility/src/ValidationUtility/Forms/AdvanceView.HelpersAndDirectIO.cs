@@ -209,11 +209,11 @@ namespace ValidationUtility.Forms
         {
         }
 
-        private void lblImagePriview_Click(object sender, EventArgs e)
+        private void lblImagePreview_Click(object sender, EventArgs e)
         {
         }
 
-        private void PbImagePriview_Click(object sender, EventArgs e)
+        private void PbImagePreview_Click(object sender, EventArgs e)
         {
         }
 
@@ -225,7 +225,7 @@ namespace ValidationUtility.Forms
         {
         }
 
-        private void PbImagePriview_DoubleClick(object sender, EventArgs e)
+        private void PbImagePreview_DoubleClick(object sender, EventArgs e)
         {
             btnFullScreen_Click(sender, e);
         }
@@ -285,11 +285,11 @@ namespace ValidationUtility.Forms
                 using (MemoryStream stream = new MemoryStream((byte[])result.Object, 0, result.Data))
                 using (Image image = Image.FromStream(stream))
                 {
-                    PbImagePriview.Image = new Bitmap(image);
+                    PbImagePreview.Image = new Bitmap(image);
                 }
                 txtOutput.Size = new Size(456, 152);
-                PbImagePriview.Visible = true;
-                lblImagePriview.Visible = true;
+                PbImagePreview.Visible = true;
+                lblImagePreview.Visible = true;
                 btnFullScreen.Visible = true;
                 btnFullScreen.Enabled = true;
                 ClearTextForFirstTimeLoading();

@@ -368,10 +368,10 @@ namespace ValidationUtility.Forms
             // The arguments are kept in a field before the modal error form is shown. ShowDialog
             // blocks this handler until the technician closes the form.
             DeviceErrorArgs = e;
-            ErrorEventForm ErEvntForm = new ErrorEventForm(DeviceErrorArgs);
-            ErEvntForm.ShowDialog();
+            ErrorEventForm errorEventForm = new ErrorEventForm(DeviceErrorArgs);
+            errorEventForm.ShowDialog();
         }
-        private void objImagScanner_DataEvent(object sender, DataEventArgs e)
+        private void objImager_DataEvent(object sender, DataEventArgs e)
         {
 
             try
@@ -381,14 +381,14 @@ namespace ValidationUtility.Forms
                 // the previous one, so the preview ends on the last frame.
                 if (objImager.FrameType == Microsoft.PointOfService.FrameType.SingleSensor)
                 {
-                    PbImagePriview.Image = objFrameData[0];
+                    PbImagePreview.Image = objFrameData[0];
                     btnFullScreen.Enabled = true;
                 }
                 else
                 {
                     foreach (Bitmap img in objFrameData)
                     {
-                        PbImagePriview.Image = img;
+                        PbImagePreview.Image = img;
                         btnFullScreen.Enabled = true;
                     }
                 }

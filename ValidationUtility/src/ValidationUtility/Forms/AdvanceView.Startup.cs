@@ -40,15 +40,13 @@ namespace ValidationUtility.Forms
 
             // The English name of the current region decides the culture. The match is against
             // exact English text.
-            RegionInfo myRI1 = RegionInfo.CurrentRegion;
-            string regionInfo = myRI1.EnglishName;
-            GetRegionInfo(regionInfo);
+            GetRegionInfo(RegionInfo.CurrentRegion.EnglishName);
     
             // The flag is static, so every AdvanceView instance shares it.
             IsLoadingFirstTime = true;
             //setting up the tooltip
             ApplyToolTip();
-            ValidationAdvanceHelp.HelpNamespace = Path.Combine(Application.StartupPath.ToString(), "POS4NET Validation Utility.chm");
+            ValidationAdvanceHelp.HelpNamespace = Path.Combine(Application.StartupPath, "POS4NET Validation Utility.chm");
            
         }
         /// <summary>
@@ -59,12 +57,10 @@ namespace ValidationUtility.Forms
         {
             InitializeComponent();
 
-            RegionInfo myRI1 = RegionInfo.CurrentRegion;
-            string regionInfo = myRI1.EnglishName;
-            GetRegionInfo(regionInfo);
+            GetRegionInfo(RegionInfo.CurrentRegion.EnglishName);
             // Unlike the default constructor, this one does not set IsLoadingFirstTime.
             ApplyToolTip();
-            ValidationAdvanceHelp.HelpNamespace = Path.Combine(Application.StartupPath.ToString(), "POS4NET Validation Utility.chm");
+            ValidationAdvanceHelp.HelpNamespace = Path.Combine(Application.StartupPath, "POS4NET Validation Utility.chm");
             // Keeping the caller lets the later switch back reuse that view instead of creating a
             // new one.
             objBasic = (BasicView)basicview;
@@ -101,7 +97,7 @@ namespace ValidationUtility.Forms
                 ValidationToolTip.SetToolTip(this.btClaim, objResMan.GetString("TooltipClaimDevice"));
                 ValidationToolTip.SetToolTip(this.btRelease, objResMan.GetString("TooltipReleaseDevice"));
                 ValidationToolTip.SetToolTip(this.btClearOutput, objResMan.GetString("TooltipClearOutput"));
-                ValidationToolTip.SetToolTip(this.byClearInput, objResMan.GetString("TooltipClearInput"));
+                ValidationToolTip.SetToolTip(this.btClearInput, objResMan.GetString("TooltipClearInput"));
                 ValidationToolTip.SetToolTip(this.btClearInputProp, objResMan.GetString("TooltipClearInputProperties"));
                 ValidationToolTip.SetToolTip(this.btStartSession, objResMan.GetString("TooltipStartSession"));
                 ValidationToolTip.SetToolTip(this.btStopSession, objResMan.GetString("TooltipStopSession"));
@@ -279,7 +275,7 @@ namespace ValidationUtility.Forms
             this.btRelease.Text = objResMan.GetString("ReleaseDevice");
             this.btClose.Text = objResMan.GetString("Close");
             this.btClearOutput.Text = objResMan.GetString("ClearOutput");
-            this.byClearInput.Text = objResMan.GetString("ClearInput");
+            this.btClearInput.Text = objResMan.GetString("ClearInput");
             this.btClearInputProp.Text = objResMan.GetString("ClearInputProperties");
             this.btStartSession.Text = objResMan.GetString("StartSession");
             this.btStopSession.Text = objResMan.GetString("StopSession");
@@ -340,12 +336,12 @@ namespace ValidationUtility.Forms
                         this.pnlDeviceSpecific.Controls.Clear();
                         this.pnlDeviceSpecific.Controls.Add(this.scanner1);
                         this.lblDeviceSpecific.Text = "Scanner Specific Properties";
-                        PbImagePriview.Visible = false;
+                        PbImagePreview.Visible = false;
                         // The output box width depends on the layout. Scanner uses 655, device
                         // types without a panel use 611, and the image scanner uses 456 to leave
                         // room for the preview image.
                         txtOutput.Size = new Size(655, 152);
-                        lblImagePriview.Visible = false;
+                        lblImagePreview.Visible = false;
                         btStartSession.Visible = false;
                         btStopSession.Visible = false;
                         btnFullScreen.Visible = false;
@@ -358,9 +354,9 @@ namespace ValidationUtility.Forms
                         this.pnlDeviceSpecific.Controls.Clear();
                         this.pnlDeviceSpecific.Controls.Add(this.imager1);
                         this.lblDeviceSpecific.Text = "Image Scanner Specific";
-                        PbImagePriview.Visible = true;
+                        PbImagePreview.Visible = true;
                         txtOutput.Size = new Size(456, 152);
-                        lblImagePriview.Visible = true;
+                        lblImagePreview.Visible = true;
                         btStartSession.Visible = true;
                         btStopSession.Visible = true;
                         btnFullScreen.Visible = true;
@@ -370,9 +366,9 @@ namespace ValidationUtility.Forms
                     case "MR1":
                         this.pnlDeviceSpecific.Controls.Clear();
                         this.lblDeviceSpecific.Text = "Device Specific";
-                        PbImagePriview.Visible = false;
+                        PbImagePreview.Visible = false;
                         txtOutput.Size = new Size(611, 152);
-                        lblImagePriview.Visible = false;
+                        lblImagePreview.Visible = false;
                         btStartSession.Visible = false;
                         btStopSession.Visible = false;
                         btnFullScreen.Visible = false;
@@ -383,9 +379,9 @@ namespace ValidationUtility.Forms
                     default:
                         this.pnlDeviceSpecific.Controls.Clear();
                         this.lblDeviceSpecific.Text = "Device Specific";
-                        PbImagePriview.Visible = false;
+                        PbImagePreview.Visible = false;
                         txtOutput.Size = new Size(611, 152);
-                        lblImagePriview.Visible = false;
+                        lblImagePreview.Visible = false;
                         btStartSession.Visible = false;
                         btStopSession.Visible = false;
                         btnFullScreen.Visible = false;
@@ -422,7 +418,7 @@ namespace ValidationUtility.Forms
 
         }
 
-        private void basicViewToolStripMenuItem_Click(object sender, EventArgs e)
+        private void MenuBasicView_Click(object sender, EventArgs e)
         {
             try
             {
@@ -495,7 +491,7 @@ namespace ValidationUtility.Forms
             catch (Exception n)
             {
                 //Log exception
-                if (POS4Net.Common.appendLog(n.Message + n.StackTrace + "@@ " + "basicViewToolStripMenuItem_Click" + "@@ " + "AdvanceView"))
+                if (POS4Net.Common.appendLog(n.Message + n.StackTrace + "@@ " + "MenuBasicView_Click" + "@@ " + "AdvanceView"))
                 { txtOutput.Text = "Opening Basic View : " + POS4Net.Common.ERR_GEN_EXCEPTION + Environment.NewLine + Environment.NewLine + txtOutput.Text; }
 
                 else
@@ -551,7 +547,7 @@ namespace ValidationUtility.Forms
                     objCommon.StatusUpdateEvent += new StatusUpdateEventHandler(objCommon_StatusUpdateEvent);
                     //This device supports ALL events that the driver supports
                     objImager.ErrorEvent += new DeviceErrorEventHandler(objImager_ErrorEvent);
-                    objImager.DataEvent += new DataEventHandler(objImagScanner_DataEvent);
+                    objImager.DataEvent += new DataEventHandler(objImager_DataEvent);
                     break;
 
             }
@@ -570,7 +566,7 @@ namespace ValidationUtility.Forms
         {
             try
             {
-                string MessageSCD = "";
+                string statusMessage = "";
                 // This flag is cleared on every status event and is set again only after the 2001
                 // branch has resynchronized the device.
                 m_bResync = false;
@@ -581,20 +577,20 @@ namespace ValidationUtility.Forms
                 {
                     //Microsoft Status Event Values
                     case "2001":
-                        MessageSCD = POS4Net.Common.MSG_2001;
+                        statusMessage = POS4Net.Common.MSG_2001;
                         // Resynchronization runs before the flag is set, so the flag is true only
                         // once ResynchronizeDevice has returned without throwing.
                         ResynchronizeDevice();
                         m_bResync = true;
                         break;
                     case "2002":
-                        MessageSCD = POS4Net.Common.MSG_2002;
+                        statusMessage = POS4Net.Common.MSG_2002;
                         break;
                     case "2003":
-                        MessageSCD = POS4Net.Common.MSG_2003;
+                        statusMessage = POS4Net.Common.MSG_2003;
                         break;
                     case "2004":
-                        MessageSCD = POS4Net.Common.MSG_2004;
+                        statusMessage = POS4Net.Common.MSG_2004;
                         // The thread is suspended only if it exists, is running and is not already
                         // suspended.
                         if (DataCountThread != null && DataCountThread.IsAlive && DataCountThread.ThreadState != System.Threading.ThreadState.Suspended)
@@ -603,34 +599,34 @@ namespace ValidationUtility.Forms
                         }
                         break;
                     case "2100":
-                        MessageSCD = POS4Net.Common.MSG_2100;
+                        statusMessage = POS4Net.Common.MSG_2100;
                         btApply.Enabled = true;
                         break;
                     case "2200":
-                        MessageSCD = POS4Net.Common.MSG_2200;
+                        statusMessage = POS4Net.Common.MSG_2200;
                         btApply.Enabled = true;
                         break;
                     case "2205":
-                        MessageSCD = POS4Net.Common.MSG_2205;
+                        statusMessage = POS4Net.Common.MSG_2205;
                         // For 2205 the combo boxes are refreshed from the device before Apply is
                         // enabled again.
                         SetComboBoxValues();
                         btApply.Enabled = true;
                         break;
                     case "2201":
-                        MessageSCD = POS4Net.Common.MSG_2201;
+                        statusMessage = POS4Net.Common.MSG_2201;
                         btApply.Enabled = true;
                         break;
                     case "2202":
-                        MessageSCD = POS4Net.Common.MSG_2202;
+                        statusMessage = POS4Net.Common.MSG_2202;
                         btApply.Enabled = true;
                         break;
                     case "2203":
-                        MessageSCD = POS4Net.Common.MSG_2203;
+                        statusMessage = POS4Net.Common.MSG_2203;
                         btApply.Enabled = true;
                         break;
                     case "2204":
-                        MessageSCD = POS4Net.Common.MSG_2204;
+                        statusMessage = POS4Net.Common.MSG_2204;
                         btApply.Enabled = true;
                         break;
 
@@ -638,12 +634,12 @@ namespace ValidationUtility.Forms
                     default:
                         // Any status code not listed above is logged as its number followed by
                         // "%".
-                        MessageSCD = e.Status.ToString().Trim() + "%";
+                        statusMessage = e.Status.ToString().Trim() + "%";
                         break;
                 }
                 // New entries are added at the top of the log, so the newest event is always shown
                 // first.
-                this.txtOutput.Text = "StatusUpdateEvent  :  " + MessageSCD + Environment.NewLine + Environment.NewLine + txtOutput.Text;
+                this.txtOutput.Text = "StatusUpdateEvent  :  " + statusMessage + Environment.NewLine + Environment.NewLine + txtOutput.Text;
             }
             catch (Exception n)
             {

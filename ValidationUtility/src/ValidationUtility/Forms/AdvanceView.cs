@@ -36,7 +36,7 @@ public partial class AdvanceView : System.Windows.Forms.Form
   private System.Windows.Forms.Button btOpen;
   private System.Windows.Forms.ComboBox cbDevName;
   private System.Windows.Forms.Button btClearInputProp;
-  private System.Windows.Forms.Button byClearInput;
+  private System.Windows.Forms.Button btClearInput;
   private System.Windows.Forms.Button btClearOutput;
   private System.Windows.Forms.Button btClose;
   private System.Windows.Forms.Button btRelease;
@@ -71,7 +71,7 @@ public partial class AdvanceView : System.Windows.Forms.Form
   private System.Windows.Forms.Button btBrowse;
   private System.Windows.Forms.TextBox txtMethods;
   private System.Windows.Forms.Panel pnlDeviceSpecific;
-  private System.Windows.Forms.Label lblImagePriview;
+  private System.Windows.Forms.Label lblImagePreview;
   private System.Windows.Forms.Label lblDeviceInformation;
   private System.Windows.Forms.ListBox lsDeviceInfo;
   private System.Windows.Forms.ComboBox cbPowerNotify;
@@ -130,7 +130,7 @@ public partial class AdvanceView : System.Windows.Forms.Form
   public bool IsUpdateFirmware;
   private IAsyncResult IasyncResult;
   private bool m_bDeviceEnable;
-  public  PictureBox PbImagePriview;
+  public  PictureBox PbImagePreview;
   private PosExplorer objPos;
   private string TempStr;
   public  TextBox txtOutput;

@@ -444,8 +444,8 @@ namespace ValidationUtility.Forms
                 // The combo is a DropDownList holding only "30", so its text always parses and the
                 // value written is 30. A non-numeric item added later would raise FormatException,
                 // which the general catch logs.
-                this.objImageScanner.VideoRate = System.Convert.ToInt32(this.cbVideoRate.Text.ToString());
-                ((AdvanceView)this.ParentForm.Controls.Owner).txtOutput.Text = "Video Rate : " + this.cbVideoRate.Text.ToString() + System.Environment.NewLine + System.Environment.NewLine + ((AdvanceView)this.ParentForm.Controls.Owner).txtOutput.Text;
+                this.objImageScanner.VideoRate = System.Convert.ToInt32(this.cbVideoRate.Text);
+                ((AdvanceView)this.ParentForm.Controls.Owner).txtOutput.Text = "Video Rate : " + this.cbVideoRate.Text + System.Environment.NewLine + System.Environment.NewLine + ((AdvanceView)this.ParentForm.Controls.Owner).txtOutput.Text;
             }
             catch (PosControlException ex)
             {
@@ -506,8 +506,8 @@ namespace ValidationUtility.Forms
                 this.objImageScanner = AdvanceView.objImager;
                 // cbVideoCount offers only "15", so the value written is 15. The text is echoed to
                 // the output only after the setter returns without throwing.
-                this.objImageScanner.VideoCount = System.Convert.ToInt32(this.cbVideoCount.Text.ToString());
-                ((AdvanceView)this.ParentForm.Controls.Owner).txtOutput.Text = "Video Count : " + this.cbVideoCount.Text.ToString() + System.Environment.NewLine + System.Environment.NewLine + ((AdvanceView)this.ParentForm.Controls.Owner).txtOutput.Text;
+                this.objImageScanner.VideoCount = System.Convert.ToInt32(this.cbVideoCount.Text);
+                ((AdvanceView)this.ParentForm.Controls.Owner).txtOutput.Text = "Video Count : " + this.cbVideoCount.Text + System.Environment.NewLine + System.Environment.NewLine + ((AdvanceView)this.ParentForm.Controls.Owner).txtOutput.Text;
             }
             catch (PosControlException ex)
             {
@@ -830,7 +830,7 @@ namespace ValidationUtility.Forms
                 // general catch and is logged.
                 if (this.objImageScanner.FrameType == FrameType.Single)
                 {
-                    ((AdvanceView)this.ParentForm.Controls.Owner).PbImagePriview.Image = BitmapCollection[0];
+                    ((AdvanceView)this.ParentForm.Controls.Owner).PbImagePreview.Image = BitmapCollection[0];
                 }
                 else
                 {
@@ -839,7 +839,7 @@ namespace ValidationUtility.Forms
                     // visible when the loop ends. For three frames, frame 3 is what remains shown.
                     foreach (Bitmap bitmap in BitmapCollection)
                     {
-                        ((AdvanceView)this.ParentForm.Controls.Owner).PbImagePriview.Image = bitmap;
+                        ((AdvanceView)this.ParentForm.Controls.Owner).PbImagePreview.Image = bitmap;
                     }
                 }
             }
