@@ -1242,8 +1242,7 @@ namespace POS4Net
             try
             {
 
-                FileStream fs = new FileStream(strFilePath, FileMode.Open, FileAccess.Read);
-                return fs;
+                return new FileStream(strFilePath, FileMode.Open, FileAccess.Read);
             }
             catch (Exception exc)
             {

@@ -390,9 +390,9 @@ namespace POS4Net
 						// A ServiceObject lacking Type, Name or SoName throws a
 						// NullReferenceException, which surfaces as a plain Exception. Matching
 						// here is case-sensitive.
-						if(objServiceNode.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString() == devicetypes 
-							&& objServiceNode.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString() == devicenames
-							&& objServiceNode.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString()== strDeviceSO)
+						if(objServiceNode.Attributes[IDS_ATTRIBUTE_TYPE].Value == devicetypes 
+							&& objServiceNode.Attributes[IDS_ATTRIBUTE_NAME].Value == devicenames
+							&& objServiceNode.Attributes[IDS_ATTRIBUTE_SONAME].Value== strDeviceSO)
 						{
 							if(objServiceNode[Common.IDS_TAG_TIMEOUT] == null)
 							{
@@ -402,7 +402,7 @@ namespace POS4Net
 							}
 							else
 							{
-								strDeviceTimeout = objServiceNode[Common.IDS_TAG_TIMEOUT].InnerText.ToString();
+								strDeviceTimeout = objServiceNode[Common.IDS_TAG_TIMEOUT].InnerText;
 							}
 							if(objServiceNode[Common.IDS_TAG_AUTODETECT] == null)
 							{
@@ -410,7 +410,7 @@ namespace POS4Net
 							}
 							else
 							{
-								strDeviceTimeout +="#" + objServiceNode[Common.IDS_TAG_AUTODETECT].InnerText.ToString();
+								strDeviceTimeout +="#" + objServiceNode[Common.IDS_TAG_AUTODETECT].InnerText;
 							}
 
 							if(strDeviceCOMPORT == "")
@@ -467,8 +467,8 @@ namespace POS4Net
 		{
 			try
 			{
-				ModifyRegistry rk = new ModifyRegistry();
-				string strRegKeyValue = rk.Read("HoneywellConfig");
+				ModifyRegistry regMgr = new ModifyRegistry();
+				string strRegKeyValue = regMgr.Read("HoneywellConfig");
 				// Every failure, including a missing key, ends in the catch below and yields null,
 				// so callers must handle a null path.
 				if(strRegKeyValue == null)
@@ -494,7 +494,7 @@ namespace POS4Net
 			try
 			{
 				string strScanData = "";
-				bool bFlag = false;
+				bool pendingCR = false;
 				// Bytes 0 to 31 are shown as bracketed control names, except 9, which has no case
 				// and is appended as a raw tab. A null array reaches the catch and returns null.
 				for (int count=0;count<barcode.Length;count++)
@@ -532,10 +532,10 @@ namespace POS4Net
 						// example, bytes 'A', 13, 10 give "A[CR][LF]" and then a newline.
 						case 10:
 							strScanData +="[LF]";
-							if(bFlag)
+							if(pendingCR)
 							{
 								strScanData += "\n";
-								bFlag = false;
+								pendingCR = false;
 							}
 							break;
 						case 11:
@@ -547,7 +547,7 @@ namespace POS4Net
 						case 13:
 							strScanData +="[CR]";
 							// The flag stays set across other bytes until the next LF.
-							bFlag=true;
+							pendingCR=true;
 							break;
 						case 14:
 							strScanData +="[SO]";
@@ -636,7 +636,7 @@ namespace POS4Net
 				if(decodedata)
 				{
 					string strScanData = "";
-					bool bFlag = false;
+					bool pendingCR = false;
 					for (int count=0;count<barcode.Length;count++)
 					{
 						switch(barcode[count])
@@ -670,10 +670,10 @@ namespace POS4Net
 								break;
 							case 10:
 								strScanData +="[LF]";
-								if(bFlag)
+								if(pendingCR)
 								{
 									strScanData += "\n";
-									bFlag = false;
+									pendingCR = false;
 								}
 								break;
 							case 11:
@@ -684,7 +684,7 @@ namespace POS4Net
 								break;
 							case 13:
 								strScanData +="[CR]";
-								bFlag=true;
+								pendingCR=true;
 								break;
 							case 14:
 								strScanData +="[SO]";
@@ -804,8 +804,8 @@ namespace POS4Net
 				{
 					// In this file the service object's Name attribute holds the SO name, unlike
 					// the SoName attribute used in the settings file.
-					if(objServiceNode.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString() == strDeviceSO 
-						&& objServiceNode.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString()== deviceType)
+					if(objServiceNode.Attributes[IDS_ATTRIBUTE_NAME].Value == strDeviceSO 
+						&& objServiceNode.Attributes[IDS_ATTRIBUTE_TYPE].Value== deviceType)
 					{
 						//Get all the device nodes of that so
 						XmlNodeList lstDeviceNodeList = objServiceNode.ChildNodes;
@@ -818,7 +818,7 @@ namespace POS4Net
 							{
 								if(objDevicechildNode.Name == "LogicalName")
 								{
-									deviceName.Add(objDevicechildNode.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString());
+									deviceName.Add(objDevicechildNode.Attributes[IDS_ATTRIBUTE_NAME].Value);
 								}
 							}
 						}
@@ -852,7 +852,7 @@ namespace POS4Net
             FileStream objFileStream = null;
 			try
 			{
-				string strDeviPath = "";
+				string strDevicePath = "";
 				ModifyRegistry objModifyRegistry = new ModifyRegistry();
 				// Unlike getDeviceNameFromPOSDM, a missing file is not checked for first, so
 				// opening the file raises FileNotFoundException to the caller.
@@ -871,8 +871,8 @@ namespace POS4Net
 				//Getting so node
 				foreach(XmlNode objServiceNode in ServiceObjectList)
 				{
-					if(objServiceNode.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString() == strDeviceSO 
-						&& objServiceNode.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString()== deviceType)
+					if(objServiceNode.Attributes[IDS_ATTRIBUTE_NAME].Value == strDeviceSO 
+						&& objServiceNode.Attributes[IDS_ATTRIBUTE_TYPE].Value== deviceType)
 					{
 						//Get all the device nodes of that so
 						XmlNodeList lstDeviceNodeList = objServiceNode.ChildNodes;
@@ -881,11 +881,11 @@ namespace POS4Net
 							XmlNodeList lstDeviceChildNodes = objDeviceNode.ChildNodes;
 							foreach(XmlNode objDevicechildNode in lstDeviceChildNodes)
 							{
-								if(objDevicechildNode.Name == "LogicalName" && objDevicechildNode.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString() == deviceName)
+								if(objDevicechildNode.Name == "LogicalName" && objDevicechildNode.Attributes[IDS_ATTRIBUTE_NAME].Value == deviceName)
 								{
 									// HardwarePath is read from the device node that owns the
 									// matching LogicalName. A missing attribute throws.
-									strDeviPath = objDevicechildNode.ParentNode.Attributes["HardwarePath"].Value.ToString();
+									strDevicePath = objDevicechildNode.ParentNode.Attributes["HardwarePath"].Value;
 								    // This break leaves only the LogicalName loop, so later device
 								    // nodes are still scanned and a later match replaces this
 								    // value.
@@ -900,13 +900,13 @@ namespace POS4Net
 				}
 				// Any path containing "HID", or no match at all, is reported as "HID1", so this
 				// method never returns an empty string.
-				if(strDeviPath.Contains("HID") || strDeviPath == "")
+				if(strDevicePath.Contains("HID") || strDevicePath == "")
 				{
 					return "HID1";
 				}
 				else
 				{
-					return strDeviPath;				
+					return strDevicePath;				
 				}
 				
 				
@@ -975,8 +975,7 @@ namespace POS4Net
 			try
 			{
 				// The caller owns the returned stream and must close it.
-				FileStream fs = new FileStream(strFilePath,FileMode.Open,FileAccess.Read);
-				return fs;
+				return new FileStream(strFilePath,FileMode.Open,FileAccess.Read);
 			}
 			catch(Exception err)
 			{
@@ -1009,7 +1008,7 @@ namespace POS4Net
 				{
 					if(objDebugNode[Common.IDS_TAG_APPLICATION] != null)
 					{
-						if(objDebugNode[Common.IDS_TAG_APPLICATION].InnerText.ToString() == "1")
+						if(objDebugNode[Common.IDS_TAG_APPLICATION].InnerText == "1")
 						{
 							isDebuggingEnabled = true;
 						}
@@ -1069,17 +1068,17 @@ namespace POS4Net
 				{
 					// Type and SoName are compared without regard to case or surrounding spaces.
 					// Name is compared without regard to case, but spaces are not trimmed.
-					if(objServiceNode.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString().ToUpper().Trim() == devicetypes.ToUpper().Trim() 
-						&& objServiceNode.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString().ToUpper() == devicenames.ToUpper()
-						&& objServiceNode.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString().ToUpper().Trim() == strDeviceSO.Trim().ToUpper())
+					if(objServiceNode.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToUpper().Trim() == devicetypes.ToUpper().Trim() 
+						&& objServiceNode.Attributes[IDS_ATTRIBUTE_NAME].Value.ToUpper() == devicenames.ToUpper()
+						&& objServiceNode.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToUpper().Trim() == strDeviceSO.Trim().ToUpper())
 					{
 
 						if(objServiceNode[Common.IDS_TAG_AUX_PORT_ADDR] != null)
 						{
 							// The returned value is the port stored before this call, even though
 							// the node is then overwritten with the new port.
-							strDeviceTimeout += objServiceNode[Common.IDS_TAG_AUX_PORT_ADDR].InnerText.ToString();
-							StrAuxPortAddr = objServiceNode[Common.IDS_TAG_AUX_PORT_ADDR].InnerText.ToString();
+							strDeviceTimeout += objServiceNode[Common.IDS_TAG_AUX_PORT_ADDR].InnerText;
+							StrAuxPortAddr = objServiceNode[Common.IDS_TAG_AUX_PORT_ADDR].InnerText;
 							objServiceNode[Common.IDS_TAG_AUX_PORT_ADDR].InnerText = port;
 							// The file is saved only when the port changed and bWrite is set, and
 							// otherwise the change stays in memory.
@@ -1153,9 +1152,9 @@ namespace POS4Net
 				bool blTagCreated =false;
 				foreach(XmlNode objServiceNode in ServiceObjectList)
 				{
-					if(objServiceNode.Attributes[IDS_ATTRIBUTE_TYPE].Value.ToString().Trim().ToUpper() == devicetypes.Trim().ToUpper() 
-						&& objServiceNode.Attributes[IDS_ATTRIBUTE_NAME].Value.ToString().ToUpper() == devicenames.ToUpper()
-						&& objServiceNode.Attributes[IDS_ATTRIBUTE_SONAME].Value.ToString().Trim().ToUpper() == strDeviceSO.Trim().ToUpper())
+					if(objServiceNode.Attributes[IDS_ATTRIBUTE_TYPE].Value.Trim().ToUpper() == devicetypes.Trim().ToUpper() 
+						&& objServiceNode.Attributes[IDS_ATTRIBUTE_NAME].Value.ToUpper() == devicenames.ToUpper()
+						&& objServiceNode.Attributes[IDS_ATTRIBUTE_SONAME].Value.Trim().ToUpper() == strDeviceSO.Trim().ToUpper())
 					{
 
 						foreach(XmlNode node in objServiceNode.ChildNodes)

@@ -601,13 +601,13 @@ namespace ValidationUtility.Forms
             {
                 // The filter offers three file types. Multiple patterns inside one entry are
                 // separated by ';', as the Windows Forms filter syntax requires.
-                OpenFileDialog objlDialog = new OpenFileDialog();
-                objlDialog.Filter = "Binary Files(*.bin)|*.bin|Text File(*.txt)|*.txt|MOC Files(*.moc;*.mocf)|*.moc;*.mocf";
-                objlDialog.Title = "Open";
+                OpenFileDialog openFileDialog = new OpenFileDialog();
+                openFileDialog.Filter = "Binary Files(*.bin)|*.bin|Text File(*.txt)|*.txt|MOC Files(*.moc;*.mocf)|*.moc;*.mocf";
+                openFileDialog.Title = "Open";
                 // The path is only written on OK. Cancelling keeps whatever the box held before.
-                if (objlDialog.ShowDialog() == DialogResult.OK)
+                if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    txtMethods.Text = objlDialog.FileName;
+                    txtMethods.Text = openFileDialog.FileName;
                 }
             }
             catch (Exception ex)

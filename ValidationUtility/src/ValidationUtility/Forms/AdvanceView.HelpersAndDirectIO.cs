@@ -148,7 +148,7 @@ namespace ValidationUtility.Forms
         /// Runs on the data count thread that Claim starts: keeps the label current, through the
         /// form's thread, for as long as the device stays claimed.
         /// </summary>
-        private void UpDateDataCount()
+        private void UpdateDataCount()
         {
             bool claimed = true;
             while (claimed)

@@ -291,7 +291,7 @@ namespace ValidationUtility.Forms
                     {
                         IsOpenClaimed = 3000;
                         lblDataCount.Visible = true;
-                        ThreadStart ts = new ThreadStart(UpDateDataCount);
+                        ThreadStart ts = new ThreadStart(UpdateDataCount);
                         DataCountThread = new Thread(ts);
                         DataCountThread.Start();
                         cbDeviceEnabled.Text = "False";
