@@ -290,38 +290,30 @@ namespace ValidationUtility.Forms
                             ScannedText += "[SOH]";
                             break;
                         case 2:
-                            ScannedText += "[";
-                            ScannedText += "STX]";
+                            ScannedText += "[STX]";
                             break;
                         case 3:
-                            ScannedText += "[";
-                            ScannedText += "ETX]";
+                            ScannedText += "[ETX]";
                             break;
                         case 4:
-                            ScannedText += "[";
-                            ScannedText += "EOT]";
+                            ScannedText += "[EOT]";
                             break;
                         case 5:
-                            ScannedText += "[";
-                            ScannedText += "ENQ]";
+                            ScannedText += "[ENQ]";
                             break;
                         case 6:
-                            ScannedText += "[";
-                            ScannedText += "ACK]";
+                            ScannedText += "[ACK]";
                             break;
                         case 7:
-                            ScannedText += "[";
-                            ScannedText += "BEL]";
+                            ScannedText += "[BEL]";
                             break;
                         case 8:
-                            ScannedText += "[";
-                            ScannedText += "BS]";
+                            ScannedText += "[BS]";
                             break;
                         // LF by itself, without a CR just before it, shows only the tag and does
                         // not break the line.
                         case 10:
-                            ScannedText += "[";
-                            ScannedText += "LF]";
+                            ScannedText += "[LF]";
                             if (pendingCR)
                             {
                                 ScannedText += "\r\n";
@@ -329,91 +321,70 @@ namespace ValidationUtility.Forms
                             }
                             break;
                         case 11:
-                            ScannedText += "[";
-                            ScannedText += "VT]";
+                            ScannedText += "[VT]";
                             break;
                         case 12:
-                            ScannedText += "[";
-                            ScannedText += "FF]";
+                            ScannedText += "[FF]";
                             break;
                         // CR only sets pendingCR. The actual line break is written when an LF
                         // follows.
                         case 13:
-                            ScannedText += "[";
-                            ScannedText += "CR]";
+                            ScannedText += "[CR]";
                             pendingCR = true;
                             break;
                         case 14:
-                            ScannedText += "[";
-                            ScannedText += " SO]";
+                            ScannedText += "[ SO]";
                             break;
                         case 15:
-                            ScannedText += "[";
-                            ScannedText += "SI]";
+                            ScannedText += "[SI]";
                             break;
                         case 16:
-                            ScannedText += "[";
-                            ScannedText += "DLF]";
+                            ScannedText += "[DLF]";
                             break;
                         case 17:
-                            ScannedText += "[";
-                            ScannedText += "DC1]";
+                            ScannedText += "[DC1]";
                             break;
                         case 18:
-                            ScannedText += "[";
-                            ScannedText += "DC2]";
+                            ScannedText += "[DC2]";
                             break;
                         case 19:
-                            ScannedText += "[";
-                            ScannedText += "DC3]";
+                            ScannedText += "[DC3]";
                             break;
                         case 20:
-                            ScannedText += "[";
-                            ScannedText += "DC4]";
+                            ScannedText += "[DC4]";
                             break;
                         case 21:
-                            ScannedText += "[";
-                            ScannedText += "NAK]";
+                            ScannedText += "[NAK]";
                             break;
                         case 22:
-                            ScannedText += "[";
-                            ScannedText += "SYN]";
+                            ScannedText += "[SYN]";
                             break;
                         case 23:
-                            ScannedText += "[";
-                            ScannedText += "ETB]";
+                            ScannedText += "[ETB]";
                             break;
                         case 24:
-                            ScannedText += "[";
-                            ScannedText += "CAN]";
+                            ScannedText += "[CAN]";
                             break;
                         case 25:
-                            ScannedText += "[";
-                            ScannedText += "EM]";
+                            ScannedText += "[EM]";
                             break;
                         case 26:
-                            ScannedText += "[";
-                            ScannedText += "SUB]";
+                            ScannedText += "[SUB]";
                             break;
                         case 27:
-                            ScannedText += "[";
-                            ScannedText += "ESC]";
+                            ScannedText += "[ESC]";
                             break;
                         case 28:
-                            ScannedText += "[";
-                            ScannedText += "FS]";
+                            ScannedText += "[FS]";
                             break;
                         case 29:
-                            ScannedText += "[";
-                            ScannedText += "GS]";
+                            ScannedText += "[GS]";
                             break;
                         case 30:
-                            ScannedText += "[";
-                            ScannedText += "RS]";
+                            ScannedText += "[RS]";
                             break;
                         case 31:
-                            ScannedText += "[";
-                            ScannedText += "US]";
+                            ScannedText += "[US]";
                             break;
                         // Byte 9 (tab) has no case, so it lands here and is shown as a real tab
                         // rather than as a tag.
@@ -472,36 +443,28 @@ namespace ValidationUtility.Forms
                                 ScannedText += "[SOH]";
                                 break;
                             case 2:
-                                ScannedText += "[";
-                                ScannedText += "STX]";
+                                ScannedText += "[STX]";
                                 break;
                             case 3:
-                                ScannedText += "[";
-                                ScannedText += "ETX]";
+                                ScannedText += "[ETX]";
                                 break;
                             case 4:
-                                ScannedText += "[";
-                                ScannedText += "EOT]";
+                                ScannedText += "[EOT]";
                                 break;
                             case 5:
-                                ScannedText += "[";
-                                ScannedText += "ENQ]";
+                                ScannedText += "[ENQ]";
                                 break;
                             case 6:
-                                ScannedText += "[";
-                                ScannedText += "ACK]";
+                                ScannedText += "[ACK]";
                                 break;
                             case 7:
-                                ScannedText += "[";
-                                ScannedText += "BEL]";
+                                ScannedText += "[BEL]";
                                 break;
                             case 8:
-                                ScannedText += "[";
-                                ScannedText += "BS]";
+                                ScannedText += "[BS]";
                                 break;
                             case 10:
-                                ScannedText += "[";
-                                ScannedText += "LF]";
+                                ScannedText += "[LF]";
                                 if (pendingCR)
                                 {
                                     ScannedText += "\r\n";
@@ -509,89 +472,68 @@ namespace ValidationUtility.Forms
                                 }
                                 break;
                             case 11:
-                                ScannedText += "[";
-                                ScannedText += "VT]";
+                                ScannedText += "[VT]";
                                 break;
                             case 12:
-                                ScannedText += "[";
-                                ScannedText += "FF]";
+                                ScannedText += "[FF]";
                                 break;
                             case 13:
-                                ScannedText += "[";
-                                ScannedText += "CR]";
+                                ScannedText += "[CR]";
                                 pendingCR = true;
                                 break;
                             case 14:
-                                ScannedText += "[";
-                                ScannedText += " SO]";
+                                ScannedText += "[ SO]";
                                 break;
                             case 15:
-                                ScannedText += "[";
-                                ScannedText += "SI]";
+                                ScannedText += "[SI]";
                                 break;
                             case 16:
-                                ScannedText += "[";
-                                ScannedText += "DLF]";
+                                ScannedText += "[DLF]";
                                 break;
                             case 17:
-                                ScannedText += "[";
-                                ScannedText += "DC1]";
+                                ScannedText += "[DC1]";
                                 break;
                             case 18:
-                                ScannedText += "[";
-                                ScannedText += "DC2]";
+                                ScannedText += "[DC2]";
                                 break;
                             case 19:
-                                ScannedText += "[";
-                                ScannedText += "DC3]";
+                                ScannedText += "[DC3]";
                                 break;
                             case 20:
-                                ScannedText += "[";
-                                ScannedText += "DC4]";
+                                ScannedText += "[DC4]";
                                 break;
                             case 21:
-                                ScannedText += "[";
-                                ScannedText += "NAK]";
+                                ScannedText += "[NAK]";
                                 break;
                             case 22:
-                                ScannedText += "[";
-                                ScannedText += "SYN]";
+                                ScannedText += "[SYN]";
                                 break;
                             case 23:
-                                ScannedText += "[";
-                                ScannedText += "ETB]";
+                                ScannedText += "[ETB]";
                                 break;
                             case 24:
-                                ScannedText += "[";
-                                ScannedText += "CAN]";
+                                ScannedText += "[CAN]";
                                 break;
                             case 25:
-                                ScannedText += "[";
-                                ScannedText += "EM]";
+                                ScannedText += "[EM]";
                                 break;
                             case 26:
-                                ScannedText += "[";
-                                ScannedText += "SUB]";
+                                ScannedText += "[SUB]";
                                 break;
                             case 27:
-                                ScannedText += "[";
-                                ScannedText += "ESC]";
+                                ScannedText += "[ESC]";
                                 break;
                             case 28:
-                                ScannedText += "[";
-                                ScannedText += "FS]";
+                                ScannedText += "[FS]";
                                 break;
                             case 29:
-                                ScannedText += "[";
-                                ScannedText += "GS]";
+                                ScannedText += "[GS]";
                                 break;
                             case 30:
-                                ScannedText += "[";
-                                ScannedText += "RS]";
+                                ScannedText += "[RS]";
                                 break;
                             case 31:
-                                ScannedText += "[";
-                                ScannedText += "US]";
+                                ScannedText += "[US]";
                                 break;
                             // The (char) cast gives the same character for 0 to 255 as
                             // ConvertFromUtf32 does above. Unlike the raw data, no line break is

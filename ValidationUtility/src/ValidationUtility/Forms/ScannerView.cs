@@ -244,36 +244,28 @@ namespace ValidationUtility.Forms
                             str = str + "[SOH]";
                             break;
                         case 2:
-                            str = str + '[';
-                            str = str + "STX]";
+                            str = str + "[STX]";
                             break;
                         case 3:
-                            str = str + '[';
-                            str = str + "ETX]";
+                            str = str + "[ETX]";
                             break;
                         case 4:
-                            str = str + '[';
-                            str = str + "EOT]";
+                            str = str + "[EOT]";
                             break;
                         case 5:
-                            str = str + '[';
-                            str = str + "ENQ]";
+                            str = str + "[ENQ]";
                             break;
                         case 6:
-                            str = str + '[';
-                            str = str + "ACK]";
+                            str = str + "[ACK]";
                             break;
                         case 7:
-                            str = str + '[';
-                            str = str + "BEL]";
+                            str = str + "[BEL]";
                             break;
                         case 8:
-                            str = str + '[';
-                            str = str + "BS]";
+                            str = str + "[BS]";
                             break;
                         case 10:
-                            str = str + '[';
-                            str = str + "LF]";
+                            str = str + "[LF]";
                             // Adds a real line break after the two names in the multiline box.
                             // Example: bytes 49 13 10 50 give "1[CR][LF]", a new line, then "2".
                             if (bCR)
@@ -284,89 +276,68 @@ namespace ValidationUtility.Forms
 
                             break;
                         case 11:
-                            str = str + '[';
-                            str = str + "VT]";
+                            str = str + "[VT]";
                             break;
                         case 12:
-                            str = str + '[';
-                            str = str + "FF]";
+                            str = str + "[FF]";
                             break;
                         case 13:
-                            str = str + '[';
-                            str = str + "CR]";
+                            str = str + "[CR]";
                             bCR = true;
                             break;
                         case 14:
-                            str = str + '[';
-                            str = str + " SO]";
+                            str = str + "[ SO]";
                             break;
                         case 15:
-                            str = str + '[';
-                            str = str + "SI]";
+                            str = str + "[SI]";
                             break;
                         case 16:
-                            str = str + '[';
-                            str = str + "DLF]";
+                            str = str + "[DLF]";
                             break;
                         case 17:
-                            str = str + '[';
-                            str = str + "DC1]";
+                            str = str + "[DC1]";
                             break;
                         case 18:
-                            str = str + '[';
-                            str = str + "DC2]";
+                            str = str + "[DC2]";
                             break;
                         case 19:
-                            str = str + '[';
-                            str = str + "DC3]";
+                            str = str + "[DC3]";
                             break;
                         case 20:
-                            str = str + '[';
-                            str = str + "DC4]";
+                            str = str + "[DC4]";
                             break;
                         case 21:
-                            str = str + '[';
-                            str = str + "NAK]";
+                            str = str + "[NAK]";
                             break;
                         case 22:
-                            str = str + '[';
-                            str = str + "SYN]";
+                            str = str + "[SYN]";
                             break;
                         case 23:
-                            str = str + '[';
-                            str = str + "ETB]";
+                            str = str + "[ETB]";
                             break;
                         case 24:
-                            str = str + '[';
-                            str = str + "CAN]";
+                            str = str + "[CAN]";
                             break;
                         case 25:
-                            str = str + '[';
-                            str = str + "EM]";
+                            str = str + "[EM]";
                             break;
                         case 26:
-                            str = str + '[';
-                            str = str + "SUB]";
+                            str = str + "[SUB]";
                             break;
                         case 27:
-                            str = str + '[';
-                            str = str + "ESC]";
+                            str = str + "[ESC]";
                             break;
                         case 28:
-                            str = str + '[';
-                            str = str + "FS]";
+                            str = str + "[FS]";
                             break;
                         case 29:
-                            str = str + '[';
-                            str = str + "GS]";
+                            str = str + "[GS]";
                             break;
                         case 30:
-                            str = str + '[';
-                            str = str + "RS]";
+                            str = str + "[RS]";
                             break;
                         case 31:
-                            str = str + '[';
-                            str = str + "US]";
+                            str = str + "[US]";
                             break;
                         default:
                             // Casting a byte to char keeps the same code, so 65 shows as "A" and
@@ -465,36 +436,28 @@ namespace ValidationUtility.Forms
                             str = str + "[SOH]";
                             break;
                         case 2:
-                            str = str + '[';
-                            str = str + "STX]";
+                            str = str + "[STX]";
                             break;
                         case 3:
-                            str = str + '[';
-                            str = str + "ETX]";
+                            str = str + "[ETX]";
                             break;
                         case 4:
-                            str = str + '[';
-                            str = str + "EOT]";
+                            str = str + "[EOT]";
                             break;
                         case 5:
-                            str = str + '[';
-                            str = str + "ENQ]";
+                            str = str + "[ENQ]";
                             break;
                         case 6:
-                            str = str + '[';
-                            str = str + "ACK]";
+                            str = str + "[ACK]";
                             break;
                         case 7:
-                            str = str + '[';
-                            str = str + "BEL]";
+                            str = str + "[BEL]";
                             break;
                         case 8:
-                            str = str + '[';
-                            str = str + "BS]";
+                            str = str + "[BS]";
                             break;
                         case 10:
-                            str = str + '[';
-                            str = str + "LF]";
+                            str = str + "[LF]";
                             if (bCR)
                             {
                                 str = str + "\r\n";
@@ -503,92 +466,71 @@ namespace ValidationUtility.Forms
 
                             break;
                         case 11:
-                            str = str + '[';
-                            str = str + "VT]";
+                            str = str + "[VT]";
                             break;
                         case 12:
-                            str = str + '[';
-                            str = str + "FF]";
+                            str = str + "[FF]";
                             break;
                         case 13:
-                            str = str + '[';
-                            str = str + "CR]";
+                            str = str + "[CR]";
                             // As with the raw data, a CR then an LF adds a line break after the
                             // two names.
                             bCR = true;
                             break;
 
                         case 14:
-                            str = str + '[';
-                            str = str + " SO]";
+                            str = str + "[ SO]";
                             break;
                         case 15:
-                            str = str + '[';
-                            str = str + "SI]";
+                            str = str + "[SI]";
                             break;
                         case 16:
-                            str = str + '[';
-                            str = str + "DLF]";
+                            str = str + "[DLF]";
                             break;
                         case 17:
-                            str = str + '[';
-                            str = str + "DC1]";
+                            str = str + "[DC1]";
                             break;
                         case 18:
-                            str = str + '[';
-                            str = str + "DC2]";
+                            str = str + "[DC2]";
                             break;
                         case 19:
-                            str = str + '[';
-                            str = str + "DC3]";
+                            str = str + "[DC3]";
                             break;
                         case 20:
-                            str = str + '[';
-                            str = str + "DC4]";
+                            str = str + "[DC4]";
                             break;
                         case 21:
-                            str = str + '[';
-                            str = str + "NAK]";
+                            str = str + "[NAK]";
                             break;
                         case 22:
-                            str = str + '[';
-                            str = str + "SYN]";
+                            str = str + "[SYN]";
                             break;
                         case 23:
-                            str = str + '[';
-                            str = str + "ETB]";
+                            str = str + "[ETB]";
                             break;
                         case 24:
-                            str = str + '[';
-                            str = str + "CAN]";
+                            str = str + "[CAN]";
                             break;
                         case 25:
-                            str = str + '[';
-                            str = str + "EM]";
+                            str = str + "[EM]";
                             break;
                         case 26:
-                            str = str + '[';
-                            str = str + "SUB]";
+                            str = str + "[SUB]";
                             break;
                         case 27:
-                            str = str + '[';
-                            str = str + "ESC]";
+                            str = str + "[ESC]";
                             break;
                         case 28:
-                            str = str + '[';
-                            str = str + "FS]";
+                            str = str + "[FS]";
                             break;
                         case 29:
-                            str = str + '[';
-                            str = str + "GS]";
+                            str = str + "[GS]";
                             break;
                         case 30:
-                            str = str + '[';
-                            str = str + "RS]";
+                            str = str + "[RS]";
                             break;
                         case 31:
-                            str = str + '[';
-                            str = str + "US]";
+                            str = str + "[US]";
                             break;
                         default:
                             str = str + (char)b;
